@@ -5,7 +5,9 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Management;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
+using easyDnc5;
 
 public sealed partial class HostForm : Form
 {
@@ -55,6 +57,253 @@ public sealed partial class HostForm : Form
 			this.components.Dispose();
 		}
 		base.Dispose(e);
+	}
+
+	private void InitializeComponent()
+	{
+		this.components = new Container();
+		this.panelTop = new Panel();
+		this.pictureBoxLogo = new PictureBox();
+		this.labelCaption = new Label();
+		this.buttonClose = new Button();
+		this.panelContent = new Panel();
+		this.panelTop.SuspendLayout();
+		((ISupportInitialize)this.pictureBoxLogo).BeginInit();
+		base.SuspendLayout();
+		this.panelTop.BackColor = Color.White;
+		this.panelTop.Controls.Add(this.labelCaption);
+		this.panelTop.Controls.Add(this.pictureBoxLogo);
+		this.panelTop.Controls.Add(this.buttonClose);
+		this.panelTop.Dock = DockStyle.Top;
+		this.panelTop.Name = "panelTop";
+		this.panelTop.Size = new Size(600, 26);
+		this.pictureBoxLogo.Dock = DockStyle.Left;
+		this.pictureBoxLogo.Image = ImageResources.GetLogoImage();
+		this.pictureBoxLogo.Name = "pictureBoxLogo";
+		this.pictureBoxLogo.Size = new Size(26, 26);
+		this.pictureBoxLogo.SizeMode = PictureBoxSizeMode.StretchImage;
+		this.pictureBoxLogo.TabStop = false;
+		this.labelCaption.Dock = DockStyle.Fill;
+		this.labelCaption.Name = "labelCaption";
+		this.labelCaption.TextAlign = ContentAlignment.MiddleLeft;
+		this.buttonClose.Dock = DockStyle.Right;
+		this.buttonClose.Name = "buttonClose";
+		this.buttonClose.Size = new Size(44, 26);
+		this.buttonClose.Text = "X";
+		this.buttonClose.Click += new EventHandler(this.buttonClose_Click);
+		this.panelContent.Dock = DockStyle.Fill;
+		this.panelContent.Name = "panelContent";
+		base.AutoScaleDimensions = new SizeF(6f, 13f);
+		base.AutoScaleMode = AutoScaleMode.Font;
+		base.ClientSize = new Size(600, 500);
+		base.Controls.Add(this.panelContent);
+		base.Controls.Add(this.panelTop);
+		base.Name = "HostForm";
+		base.ResizeEnd += new EventHandler(this.HostForm_ResizeEnd);
+		base.FormClosing += new FormClosingEventHandler(this.HostForm_FormClosing);
+		this.panelTop.ResumeLayout(false);
+		((ISupportInitialize)this.pictureBoxLogo).EndInit();
+		base.ResumeLayout(false);
+	}
+
+	/// <summary>
+	/// Opens the port afresh from the profile and shows a new receive panel on it. A port that
+	/// does not open is reported through jb, and the window stays.
+	/// </summary>
+	public void ReopenPort()
+	{
+		this.ClosePort();
+		Parity parity;
+		if (!Enum.TryParse(this.settings.db().Trim(), true, out parity))
+		{
+			parity = Parity.None;
+		}
+		this.Port = new SerialPort(this.settings.afv(), this.settings.agb(), parity, this.settings.agc(), (StopBits)this.settings.agd());
+		// Versions 1, 3 and 4 use XON/XOFF, 2 RTS/CTS, 6 both, and the others none.
+		switch (this.settings.Version)
+		{
+			case 1:
+			case 3:
+			case 4:
+				this.Port.Handshake = Handshake.XOnXOff;
+				break;
+			case 2:
+				this.Port.Handshake = Handshake.RequestToSend;
+				break;
+			case 6:
+				this.Port.Handshake = Handshake.RequestToSendXOnXOff;
+				break;
+		}
+		this.packetSender = new PacketSender(this.Port, this.settings);
+		this.ShowPanel(new ctlReceive(this.Port, this.packetSender, this.settings, this.settings.AutoConnect));
+		this.OpenPort();
+	}
+
+	/// <summary>
+	/// Opens the port at the scan's first speed, 8 data bits and no parity, and shows a port scan.
+	/// </summary>
+	public void ScanPort()
+	{
+		this.ClosePort();
+		this.Port = new SerialPort(this.settings.afv(), 9600, Parity.None, 8, StopBits.One);
+		this.ShowPanel(new ctlPortScan(this.settings));
+		this.OpenPort();
+	}
+
+	private void ShowPanel(UserControl panel)
+	{
+		UserControl old = this.currentPanel;
+		panel.Dock = DockStyle.Fill;
+		this.panelContent.Controls.Add(panel);
+		this.currentPanel = panel;
+		if (old != null)
+		{
+			// The old panel may be the one whose button asked for this, so it goes once its
+			// handler has returned.
+			this.panelContent.Controls.Remove(old);
+			this.BeginInvoke(new MethodInvoker(old.Dispose));
+		}
+	}
+
+	private void OpenPort()
+	{
+		this.Caption = this.settings.afx() + " " + this.settings.afv();
+		this.labelCaption.Text = this.Caption;
+		try
+		{
+			this.Port.Open();
+		}
+		catch (Exception ex)
+		{
+			this.jb(this.Port.PortName + ": " + ex.Message);
+			return;
+		}
+		this.settings.IsBusy = true;
+		this.settings.UpdateState(false);
+		this.isRunning = true;
+		Thread reader = new Thread(this.ReadPort);
+		reader.IsBackground = true;
+		reader.Start();
+	}
+
+	private void ClosePort()
+	{
+		this.isRunning = false;
+		try
+		{
+			if (this.Port != null && this.Port.IsOpen)
+			{
+				this.Port.Close();
+			}
+		}
+		catch
+		{
+		}
+		this.settings.IsBusy = false;
+		this.settings.UpdateState(true);
+	}
+
+	/// <summary>
+	/// Mono raises no DataReceived, so this thread polls the port and hands each arrival on.
+	/// </summary>
+	private void ReadPort()
+	{
+		SerialPort port = this.Port;
+		while (this.isRunning && port == this.Port)
+		{
+			try
+			{
+				if (port.BytesToRead > 0)
+				{
+					ctlPortScan scan = this.currentPanel as ctlPortScan;
+					if (scan != null)
+					{
+						scan.DataReceived_Event(port);
+					}
+					else
+					{
+						base.Invoke(this.firstStepAction);
+					}
+				}
+			}
+			catch
+			{
+				if (this.isRunning && !this.isClosing && port == this.Port)
+				{
+					try
+					{
+						base.Invoke(this.secondStepAction);
+					}
+					catch
+					{
+					}
+				}
+				return;
+			}
+			Thread.Sleep(20);
+		}
+	}
+
+	private void RunFirstStep()
+	{
+		byte[] data = new byte[this.Port.BytesToRead];
+		int count = this.Port.Read(data, 0, data.Length);
+		Array.Resize(ref data, count);
+		ctlReceive receive = this.currentPanel as ctlReceive;
+		if (receive != null)
+		{
+			receive.processRxData(data);
+		}
+	}
+
+	private void RunSecondStep()
+	{
+		this.isRunning = false;
+		this.jb("Reading from " + this.Port.PortName + " stopped.");
+	}
+
+	/// <summary>
+	/// Adds a message to the window's log and shows it after the caption.
+	/// </summary>
+	public void jb(string e)
+	{
+		this.lines.Add(e);
+		this.labelCaption.Text = this.Caption + "  " + e;
+	}
+
+	public void jb(RichTextBox e)
+	{
+		this.lines.AddRange(e.Lines);
+	}
+
+	public string agi()
+	{
+		return string.Join("\r\n", this.lines.ToArray());
+	}
+
+	public void jg()
+	{
+		this.lines.Clear();
+	}
+
+	private void HostForm_ResizeEnd(object e, EventArgs s)
+	{
+		ctlReceive receive = this.currentPanel as ctlReceive;
+		if (receive != null)
+		{
+			receive.resizeEnd_Event(e, s);
+		}
+	}
+
+	private void buttonClose_Click(object e, EventArgs s)
+	{
+		base.Close();
+	}
+
+	private void HostForm_FormClosing(object e, FormClosingEventArgs s)
+	{
+		this.isClosing = true;
+		this.ClosePort();
 	}
 
 	private delegate void StepAction();

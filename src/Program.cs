@@ -9,6 +9,39 @@ using System.Threading;
 using System.IO;
 using System.Drawing;
 
+public static class Program
+{
+	[STAThread]
+	public static void Main()
+	{
+		Start();
+		Application.Run(AppSettings.ParentForm);
+		AppSettings.SavePreferences();
+	}
+
+	/// <summary>
+	/// Everything before the main window runs: tables, settings, splash, licence and profiles.
+	/// </summary>
+	public static void Start()
+	{
+		AppSettings.BuildCodeTables();
+		AppSettings.LoadLayoutSettings();
+		AppSettings.LoadPreferences();
+		if (AppSettings.ShowSplash)
+		{
+			AppSettings.ToggleSplash(true);
+		}
+		AppSettings.CountdownSeconds = AppSettings.CheckLicenseStatus();
+		if (AppSettings.CountdownSeconds < 1)
+		{
+			AppSettings.IsLocked = true;
+		}
+		AppSettings.LoadProducts();
+		AppSettings.ParentForm = new MainForm();
+		AppSettings.ToggleSplash(false);
+	}
+}
+
 /// <summary>
 /// Shared state and persistence for settings, connection profiles and the trial licence. All
 /// members are static, so every form sees the same values.
@@ -1307,7 +1340,7 @@ public static class AppSettings
 	{
 		// The splash form lives on the worker thread and is kept alive by its own DoEvents loop
 		// until cancellation is requested.
-		SplashForm2 splash = new SplashForm2();
+		SplashForm splash = new SplashForm();
 		splash.Show();
 		splash.TopMost = true;
 		while ((splashWorker.CancellationPending == false))

@@ -24,6 +24,11 @@ public sealed partial class SerialMonitorPanel : UserControl
 		base.Dispose(e);
 	}
 
+	private void InitializeComponent()
+	{
+		this.components = new Container();
+	}
+
 	/// <summary>
 	/// Callback type taking the panel itself, for marshalling updates back onto the UI thread via
 	/// Invoke.

@@ -474,6 +474,7 @@ namespace easyDnc5
             lblParity.Name = "lblParity";
             lblParity.Size = new Size(80, 13);
             lblParity.TabIndex = 29;
+            lblParity.Text = "9600";
             //
             // lblTitle
             //

@@ -1,0 +1,160 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.IO.Ports;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace easyDnc5
+{
+    /// <summary>
+    /// Answers a machine's remote request: sends the requested program from the send folder,
+    /// then takes itself off so the receive panel is back for the next request.
+    /// </summary>
+    public class ctlSend : UserControl
+    {
+        #region variables
+        private SerialPort sSendPort = null;
+        private PacketSender sk1 = null;
+        private SerialSettingsPanel pMacX = null;
+        private string sRequest = string.Empty;
+        private Thread tSend = null;
+        private Label lblTitle;
+        private RichTextBox rtbSend;
+        private IContainer cs = null;
+        #endregion
+        #region constructor
+        public ctlSend(SerialPort sPort, PacketSender sk1, SerialSettingsPanel ctl, string sRequest, string sFileName)
+        {
+            InitializeComponent();
+            this.sSendPort = sPort;
+            this.sk1 = sk1;
+            this.pMacX = ctl;
+            this.sRequest = sRequest;
+        }
+        #endregion
+        #region functions
+        private void ctlSend_Load(object e, EventArgs s)
+        {
+            lblTitle.Text = "Sending " + sRequest;
+            string sFile = FindProgram();
+            if (sFile == string.Empty)
+            {
+                BeginInvoke(new Action<string>(Finish), "No program " + sRequest + " in " + pMacX.cw());
+                return;
+            }
+            tSend = new Thread(() => SendFile(sFile));
+            tSend.IsBackground = true;
+            tSend.Start();
+        }
+
+        /// <summary>
+        /// The file in the send folder whose name without its extension is the request, ignoring
+        /// case; empty when there is none.
+        /// </summary>
+        private string FindProgram()
+        {
+            try
+            {
+                foreach (string sFile in Directory.GetFiles(pMacX.cw()))
+                {
+                    if (string.Equals(Path.GetFileNameWithoutExtension(sFile), sRequest, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return sFile;
+                    }
+                }
+            }
+            catch
+            { }
+            return string.Empty;
+        }
+
+        private void SendFile(string sFile)
+        {
+            string sResult = "Sent " + sFile;
+            try
+            {
+                foreach (string line in File.ReadAllLines(sFile))
+                {
+                    sk1.SendLine(line);
+                    BeginInvoke(new Action<string>(rtbSend.AppendText), line + "\n");
+                }
+            }
+            catch (Exception ex)
+            {
+                sResult = "Sending " + sFile + " failed: " + ex.Message;
+            }
+            try
+            {
+                BeginInvoke(new Action<string>(Finish), sResult);
+            }
+            catch
+            { }
+        }
+
+        private void Finish(string sResult)
+        {
+            try
+            {
+                ((HostForm)this.ParentForm).jb(sResult);
+            }
+            catch
+            { }
+            if (Parent != null)
+            {
+                Parent.Controls.Remove(this);
+            }
+            Dispose();
+        }
+        #endregion
+        #region design
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && cs != null)
+            {
+                cs.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            cs = new Container();
+            lblTitle = new Label();
+            rtbSend = new RichTextBox();
+            SuspendLayout();
+            // 
+            // lblTitle
+            // 
+            lblTitle.Dock = DockStyle.Top;
+            lblTitle.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            lblTitle.ForeColor = Color.Gray;
+            lblTitle.Name = "lblTitle";
+            lblTitle.Size = new Size(517, 25);
+            lblTitle.TabIndex = 0;
+            // 
+            // rtbSend
+            // 
+            rtbSend.BorderStyle = BorderStyle.FixedSingle;
+            rtbSend.Dock = DockStyle.Fill;
+            rtbSend.Name = "rtbSend";
+            rtbSend.ReadOnly = true;
+            rtbSend.TabIndex = 1;
+            rtbSend.WordWrap = false;
+            // 
+            // ctlSend
+            // 
+            AutoScaleDimensions = new SizeF(6f, 13f);
+            AutoScaleMode = AutoScaleMode.Font;
+            BackColor = Color.White;
+            Controls.Add(rtbSend);
+            Controls.Add(lblTitle);
+            Name = "ctlSend";
+            Size = new Size(517, 547);
+            Load += new EventHandler(ctlSend_Load);
+            ResumeLayout(false);
+        }
+        #endregion
+    }
+}
