@@ -76,6 +76,7 @@ public sealed partial class MainForm : Form
 		Button open = new Button();
 		Button scan = new Button();
 		row.Size = new Size(180, 80);
+		panel.UpdateState(true);
 		panel.Location = new Point(0, 0);
 		open.Location = new Point(0, 50);
 		open.Size = new Size(86, 26);

@@ -200,6 +200,9 @@ public class JobTests
 		string data = File.ReadAllText(AppSettings.DataFilePath);
 		Assert.Contains(StringTable.qs(-1832546850) + "3" + StringTable.qs(-1832536128) + StringTable.qs(-1832546864) + "Lathe 2", data);
 		Assert.Contains(StringTable.qs(-1832546688) + "19200", data);
+		MainForm main = new MainForm();
+		Assert.Equal("Lathe 2\r\nCOM3", UI.Get<Label>(panel, "label").Text);
+		main.Dispose();
 		AppSettings.LoadProducts();
 		Assert.DoesNotContain(panel, AppSettings.Products);
 	}
