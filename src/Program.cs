@@ -1287,21 +1287,23 @@ public static class AppSettings
 	/// </summary>
 	public static string FindDriveSerial(int number)
 	{
-		System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(StringTable.qs(-1832547576));
-		System.Management.ManagementObjectCollection drives = searcher.Get();
-		string name = string.Empty;
-		int position = 0;
-		foreach (System.Management.ManagementObject drive in drives)
+		using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(StringTable.qs(-1832547576)))
+		using (System.Management.ManagementObjectCollection drives = searcher.Get())
 		{
-			if ((Convert.ToString(drive[StringTable.qs(-1832547548)]).ToUpper() == StringTable.qs(-1832547532)))
+			string name = string.Empty;
+			int position = 0;
+			foreach (System.Management.ManagementObject drive in drives)
 			{
-				name = Convert.ToString(drive[StringTable.qs(-1832547481)]);
-				position = name.ToUpper().IndexOf(StringTable.qs(-1832547460) + number);
-				if ((position > -1))
+				if ((Convert.ToString(drive[StringTable.qs(-1832547548)]).ToUpper() == StringTable.qs(-1832547532)))
 				{
-					if ((ParseIntDigits(name.Substring(position + 3)) == number))
+					name = Convert.ToString(drive[StringTable.qs(-1832547481)]);
+					position = name.ToUpper().IndexOf(StringTable.qs(-1832547460) + number);
+					if ((position > -1))
 					{
-						return name;
+						if ((ParseIntDigits(name.Substring(position + 3)) == number))
+						{
+							return name;
+						}
 					}
 				}
 			}

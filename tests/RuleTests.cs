@@ -109,7 +109,8 @@ public class RuleTests
 		using (SerialPort machine = line.MachinePort())
 		{
 			port.Open();
-			ctlPortScan scan = new ctlPortScan(new SerialSettingsPanel());
+			SerialSettingsPanel panel = new SerialSettingsPanel();
+			ctlPortScan scan = new ctlPortScan(panel);
 			Action<byte[]> arrive = bytes =>
 			{
 				machine.Write(bytes, 0, bytes.Length);
@@ -123,6 +124,11 @@ public class RuleTests
 			arrive(Enumerable.Repeat((byte)0xC7, 21).ToArray());
 			Assert.Equal(7, port.DataBits);
 			Assert.Equal(Parity.Even, port.Parity);
+			for (int n = 0; n < 6; n++)
+			{
+				arrive(Bytes("N" + n + "\r\n"));
+			}
+			Assert.Equal("CRLF", panel.dc());
 		}
 	}
 

@@ -47,13 +47,15 @@ namespace easyDnc5
             string data = String.Empty;
 
             // BytesToRead may be zero. The array is then empty and nothing is appended. A failed
-            // read leaves zero bytes in the array.
+            // read leaves the array empty, and a short read cuts it to the bytes read.
             byte[] bytes = new byte[e.BytesToRead];
+            int count = 0;
             try
             {
-                e.Read(bytes, 0, bytes.Length);
+                count = e.Read(bytes, 0, bytes.Length);
             }
             catch { }
+            Array.Resize(ref bytes, count);
             // Code page 437 gives one character per byte, so every byte received shows up in the
             // text.
             data = System.Text.Encoding.GetEncoding(437).GetString(bytes);
@@ -65,11 +67,11 @@ namespace easyDnc5
                 foreach (byte x in bytes)
                 {
                     b = x;
-                    // Bytes above 127 are shifted down by 127 before the test, so a byte carrying
-                    // a high bit can still count; 176 becomes 49 and counts as the digit '1'.
+                    // Bytes above 127 lose their high bit before the test, so a byte carrying a
+                    // high bit can still count; 177 becomes 49 and counts as the digit '1'.
                     if (b > 127)
                     {
-                        b -= 127;
+                        b -= 128;
                     }
                     // Digits (48 to 57) and capital letters (65 to 90) raise the score and every
                     // other byte lowers it. The score carries over between reads, so one read only
@@ -160,7 +162,7 @@ namespace easyDnc5
                         if (highHitCount > 100)
                         {
                             dataBitsDetected = true;
-                            lblBaudDetect.Text = "BAUD RATE DETECTED";
+                            lblBaudDetect.Text = "DATA BITS DETECTED";
                         }
                     }
                 }
@@ -190,7 +192,7 @@ namespace easyDnc5
                             lblLineEnding.Text += "\nDuplicated Line Feeds Detected\n";
                             if (crCharCount > 1)
                             {
-                                cc.ChangeGroupLineEndings("LF");
+                                cc.ChangeGroupLineEndings("CRLF");
                             }
                             else
                             {
@@ -317,11 +319,11 @@ namespace easyDnc5
                 picKeep.Visible = false;
                 btnCancel.Visible = true;
                 btnAccept.Visible = true;
-                if (lineEndingCharDetected)
+                if (!baudRateDetected)
                 {
                     rtb.Text = "You have set your tied port to the wrong port";
                 }
-                else
+                else if (!lineEndingCharDetected)
                 {
                     rtb.AppendText("\nThis can mean you have your Talk Port set to the wrong port, try another or your device is not sending mill data.\n");
                     rtb.ScrollToCaret();

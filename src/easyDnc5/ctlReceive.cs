@@ -150,10 +150,8 @@ namespace easyDnc5
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 rtbEdit.SaveFile(dialog.FileName, RichTextBoxStreamType.PlainText);
+                txttest.Text = dialog.FileName;
             }
-            // This also runs when the dialog is cancelled, which puts an empty file name in the
-            // box.
-            txttest.Text = dialog.FileName;
         }
         /// <summary>
         /// resize diye isimlendirildi ama söyle bir kul yapılıyor
@@ -497,8 +495,8 @@ namespace easyDnc5
         /// </summary>
         private void DpBtnTp_MouseDown(object e, MouseEventArgs s)
         {
-            Point mousePosition = PointToClient(Control.MousePosition);
-            // Dragging starts only from the top 25 pixels, which act as the panel's title strip.
+            Point mousePosition = pnlF.PointToClient(Control.MousePosition);
+            // Dragging starts only from the panel's top 25 pixels, which act as its title strip.
             // iMox keeps the grab offset so the panel does not jump under the cursor.
             if (mousePosition.Y > 25)
             {
@@ -807,8 +805,7 @@ namespace easyDnc5
         }
         private void trkSize_ValueChanged(object e, EventArgs s)
         {
-            // The font family given here is the control's Name, not a font name.
-            txtD.Font = new Font(txtD.Name, trkSize.Value);
+            txtD.Font = new Font(rtbEdit.Font.Name, trkSize.Value);
         }
         #endregion
         #region design
