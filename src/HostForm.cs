@@ -114,11 +114,11 @@ public sealed partial class HostForm : Form
 	{
 		this.ClosePort();
 		Parity parity;
-		if (!Enum.TryParse(this.settings.db().Trim(), true, out parity))
+		if (!Enum.TryParse(this.settings.GetParityName().Trim(), true, out parity))
 		{
 			parity = Parity.None;
 		}
-		this.Port = new SerialPort(this.settings.afv(), this.settings.agb(), parity, this.settings.agc(), (StopBits)this.settings.agd());
+		this.Port = new SerialPort(this.settings.GetPortName(), this.settings.GetBaudRate(), parity, this.settings.GetDataBits(), (StopBits)this.settings.GetStopBits());
 		// Versions 1, 3 and 4 use XON/XOFF, 2 RTS/CTS, 6 both, and the others none.
 		switch (this.settings.Version)
 		{
@@ -145,7 +145,7 @@ public sealed partial class HostForm : Form
 	public void ScanPort()
 	{
 		this.ClosePort();
-		this.Port = new SerialPort(this.settings.afv(), 9600, Parity.None, 8, StopBits.One);
+		this.Port = new SerialPort(this.settings.GetPortName(), 9600, Parity.None, 8, StopBits.One);
 		this.ShowPanel(new ctlPortScan(this.settings));
 		this.OpenPort();
 	}
@@ -167,7 +167,7 @@ public sealed partial class HostForm : Form
 
 	private void OpenPort()
 	{
-		this.Caption = this.settings.afx() + " " + this.settings.afv();
+		this.Caption = this.settings.GetMachineName() + " " + this.settings.GetPortName();
 		this.labelCaption.Text = this.Caption;
 		try
 		{

@@ -102,7 +102,7 @@ public sealed partial class MainForm : Form
 		{
 			return null;
 		}
-		this.md(panel.afv());
+		this.md(panel.GetPortName());
 		this.SetWindowSize();
 		HostForm host = new HostForm(panel);
 		host.MdiParent = this;

@@ -17,11 +17,11 @@ public sealed class PacketSender
 	public string LineEnding()
 	{
 		string ending = string.Empty;
-		if (this.settings.dc().IndexOf("CR") > -1)
+		if (this.settings.GetLineEndings().IndexOf("CR") > -1)
 		{
 			ending += "\r";
 		}
-		if (this.settings.dc().IndexOf("LF") > -1)
+		if (this.settings.GetLineEndings().IndexOf("LF") > -1)
 		{
 			ending += "\n";
 		}

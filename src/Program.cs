@@ -695,7 +695,7 @@ public static class AppSettings
 					{
 						if (line.Substring(0, separator + 1) == StringTable.qs(-1832546927))
 						{
-							Products[productIndex].ct(line.Substring(separator + 1));
+							Products[productIndex].SetFileName(line.Substring(separator + 1));
 						}
 						else if (line.Substring(0, separator + 1) == StringTable.qs(-1832546909))
 						{
@@ -707,33 +707,33 @@ public static class AppSettings
 						}
 						else if (line.Substring(0, separator + 1) == StringTable.qs(-1832546850))
 						{
-							Products[productIndex].cv(ParseIntDigits(line.Substring(separator + 1)));
+							Products[productIndex].SetPortNumber(ParseIntDigits(line.Substring(separator + 1)));
 						}
 						else if (line.Substring(0, separator + 1) == StringTable.qs(-1832546864))
 						{
-							Products[productIndex].cu(line.Substring(separator + 1));
+							Products[productIndex].SetMachineName(line.Substring(separator + 1));
 						}
 						else if (line.Substring(0, separator + 1) == StringTable.qs(-1832546846))
 						{
 							// This value also seeds the two folder fields when they are still
 							// empty.
-							Products[productIndex].cv(line.Substring(separator + 1));
-							if ((Products[productIndex].cw() == string.Empty))
+							Products[productIndex].SetLegacyFolder(line.Substring(separator + 1));
+							if ((Products[productIndex].GetSendFolder() == string.Empty))
 							{
-								Products[productIndex].cw(line.Substring(separator + 1));
+								Products[productIndex].SetSendFolder(line.Substring(separator + 1));
 							}
-							if ((Products[productIndex].cx() == string.Empty))
+							if ((Products[productIndex].GetReceiveFolder() == string.Empty))
 							{
-								Products[productIndex].cx(line.Substring(separator + 1));
+								Products[productIndex].SetReceiveFolder(line.Substring(separator + 1));
 							}
 						}
 						else if (line.Substring(0, separator + 1) == StringTable.qs(-1832546830))
 						{
-							Products[productIndex].cx(line.Substring(separator + 1));
+							Products[productIndex].SetReceiveFolder(line.Substring(separator + 1));
 						}
 						else if (line.Substring(0, separator + 1) == StringTable.qs(-1832546813))
 						{
-							Products[productIndex].cw(line.Substring(separator + 1));
+							Products[productIndex].SetSendFolder(line.Substring(separator + 1));
 						}
 						else if (line.Substring(0, separator + 1) == StringTable.qs(-1832546797))
 						{
@@ -763,7 +763,7 @@ public static class AppSettings
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546739)))
 						{
-							Products[productIndex].cy(line.Substring(separator + 1));
+							Products[productIndex].SetDataBitsText(line.Substring(separator + 1));
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546723)))
 						{
@@ -771,19 +771,19 @@ public static class AppSettings
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546706)))
 						{
-							Products[productIndex].cz(line.Substring(separator + 1));
+							Products[productIndex].SetStopBitsText(line.Substring(separator + 1));
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546720)))
 						{
-							Products[productIndex].cw(ParseIntDigits(line.Substring(separator + 1)));
+							Products[productIndex].SetDelay(ParseIntDigits(line.Substring(separator + 1)));
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546704)))
 						{
-							Products[productIndex].da(line.Substring(separator + 1));
+							Products[productIndex].SetHandshakeText(line.Substring(separator + 1));
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546688)))
 						{
-							Products[productIndex].cx(ParseIntDigits(line.Substring(separator + 1)));
+							Products[productIndex].SetBaudRate(ParseIntDigits(line.Substring(separator + 1)));
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546671)))
 						{
@@ -798,24 +798,24 @@ public static class AppSettings
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546652)))
 						{
-							Products[productIndex].cy(ParseIntDigits(line.Substring(separator + 1)));
+							Products[productIndex].SetDataBits(ParseIntDigits(line.Substring(separator + 1)));
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546635)))
 						{
-							Products[productIndex].db(line.Substring(separator + 1));
+							Products[productIndex].SetParityName(line.Substring(separator + 1));
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546619)))
 						{
-							Products[productIndex].cz(ParseIntDigits(line.Substring(separator + 1)));
+							Products[productIndex].SetStopBits(ParseIntDigits(line.Substring(separator + 1)));
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546602)))
 						{
-							Products[productIndex].dc(line.Substring(separator + 1));
+							Products[productIndex].SetLineEndings(line.Substring(separator + 1));
 							// Keeps this value only if it contains one of two known markers.
 							// Otherwise it is replaced by a default.
-							if (((Products[productIndex].dc().IndexOf(StringTable.qs(-1832537803)) < 0) && (Products[productIndex].dc().IndexOf(StringTable.qs(-1832538052)) < 0)))
+							if (((Products[productIndex].GetLineEndings().IndexOf(StringTable.qs(-1832537803)) < 0) && (Products[productIndex].GetLineEndings().IndexOf(StringTable.qs(-1832538052)) < 0)))
 							{
-								Products[productIndex].dc(StringTable.qs(-1832546206));
+								Products[productIndex].SetLineEndings(StringTable.qs(-1832546206));
 							}
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546583)))
@@ -824,50 +824,50 @@ public static class AppSettings
 							// writes for values over 127. It is read back as 999.
 							if ((line.Trim().Length == 6))
 							{
-								Products[productIndex].da(999);
+								Products[productIndex].SetReadTimeout(999);
 							}
 							else
 							{
-								Products[productIndex].da(ParseIntDigits(line.Substring(separator + 1)));
+								Products[productIndex].SetReadTimeout(ParseIntDigits(line.Substring(separator + 1)));
 							}
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546564)))
 						{
 							if ((line.Trim().Length == 6))
 							{
-								Products[productIndex].db(999);
+								Products[productIndex].SetWriteTimeout(999);
 							}
 							else
 							{
-								Products[productIndex].db(ParseIntDigits(line.Substring(separator + 1)));
+								Products[productIndex].SetWriteTimeout(ParseIntDigits(line.Substring(separator + 1)));
 							}
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546545)))
 						{
-							Products[productIndex].dd(line.Substring(separator + 1));
+							Products[productIndex].SetStartSequence(line.Substring(separator + 1));
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546559)))
 						{
-							Products[productIndex].de(line.Substring(separator + 1));
+							Products[productIndex].SetEndSequence(line.Substring(separator + 1));
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546513)))
 						{
 							if ((line.Substring(separator + 1) == StringTable.qs(-1832546779)))
 							{
-								Products[productIndex].cu(true);
+								Products[productIndex].SetEchoEnabled(true);
 							}
 							else
 							{
-								Products[productIndex].cu(false);
+								Products[productIndex].SetEchoEnabled(false);
 							}
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546507)))
 						{
-							Products[productIndex].df(line.Substring(separator + 1));
+							Products[productIndex].SetReceiveLineEnding(line.Substring(separator + 1));
 							// Any value other than the first marker is normalised to the second.
-							if ((Products[productIndex].df() != StringTable.qs(-1832537803)))
+							if ((Products[productIndex].GetReceiveLineEnding() != StringTable.qs(-1832537803)))
 							{
-								Products[productIndex].df(StringTable.qs(-1832538052));
+								Products[productIndex].SetReceiveLineEnding(StringTable.qs(-1832538052));
 							}
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546494)))
@@ -926,29 +926,29 @@ public static class AppSettings
 				}
 			}
 			// After parsing, the fields are cleared, and empty folder fields are filled from
-			// afz(), or failing that from the executable's directory. Every profile therefore ends
-			// up with both folders set.
+			// GetLegacyFolder(), or failing that from the executable's directory. Every profile
+			// therefore ends up with both folders set.
 			for (productIndex = 0; (productIndex < Products.Count); productIndex++)
 			{
-				if (((Products[productIndex].afz() != string.Empty) && (Products[productIndex].afz() != StringTable.qs(-1832548274))))
+				if (((Products[productIndex].GetLegacyFolder() != string.Empty) && (Products[productIndex].GetLegacyFolder() != StringTable.qs(-1832548274))))
 				{
-					if ((Products[productIndex].cw() == string.Empty))
+					if ((Products[productIndex].GetSendFolder() == string.Empty))
 					{
-						Products[productIndex].cw(Products[productIndex].afz());
+						Products[productIndex].SetSendFolder(Products[productIndex].GetLegacyFolder());
 					}
-					if ((Products[productIndex].cx() == string.Empty))
+					if ((Products[productIndex].GetReceiveFolder() == string.Empty))
 					{
-						Products[productIndex].cx(Products[productIndex].afz());
+						Products[productIndex].SetReceiveFolder(Products[productIndex].GetLegacyFolder());
 					}
 				}
-				Products[productIndex].cv(string.Empty);
-				if ((Products[productIndex].cw() == string.Empty))
+				Products[productIndex].SetLegacyFolder(string.Empty);
+				if ((Products[productIndex].GetSendFolder() == string.Empty))
 				{
-					Products[productIndex].cw(Path.GetDirectoryName(Application.ExecutablePath));
+					Products[productIndex].SetSendFolder(Path.GetDirectoryName(Application.ExecutablePath));
 				}
-				if ((Products[productIndex].cx() == string.Empty))
+				if ((Products[productIndex].GetReceiveFolder() == string.Empty))
 				{
-					Products[productIndex].cx(Path.GetDirectoryName(Application.ExecutablePath));
+					Products[productIndex].SetReceiveFolder(Path.GetDirectoryName(Application.ExecutablePath));
 				}
 			}
 		}
@@ -1027,11 +1027,11 @@ public static class AppSettings
 			writer.SelectedText = StringTable.qs(-1832546917) + index + StringTable.qs(-1832548163);
 			writer.SelectedText = StringTable.qs(-1832546909) + Products[index].Title + StringTable.qs(-1832536128);
 			writer.SelectedText = StringTable.qs(-1832546896) + Products[index].Progress + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546927) + Products[index].afw() + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546850) + Products[index].cv() + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546864) + Products[index].afx() + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546830) + Products[index].cx() + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546813) + Products[index].cw() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546927) + Products[index].GetFileName() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546850) + Products[index].GetPortNumber() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546864) + Products[index].GetMachineName() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546830) + Products[index].GetReceiveFolder() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546813) + Products[index].GetSendFolder() + StringTable.qs(-1832536128);
 			writer.SelectedText = StringTable.qs(-1832546757) + Products[index].Version + StringTable.qs(-1832536128);
 			if (Products[index].AutoConnect)
 			{
@@ -1041,12 +1041,12 @@ public static class AppSettings
 			{
 				writer.SelectedText = StringTable.qs(-1832548160);
 			}
-			writer.SelectedText = StringTable.qs(-1832546739) + Products[index].cy() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546739) + Products[index].GetDataBitsText() + StringTable.qs(-1832536128);
 			writer.SelectedText = StringTable.qs(-1832546723) + Products[index].Timeout + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546706) + Products[index].cz() + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546720) + Products[index].aga() + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546704) + Products[index].da() + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546688) + Products[index].agb() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546706) + Products[index].GetStopBitsText() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546720) + Products[index].GetDelay() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546704) + Products[index].GetHandshakeText() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546688) + Products[index].GetBaudRate() + StringTable.qs(-1832536128);
 			if (Products[index].IsVerbose)
 			{
 				writer.SelectedText = StringTable.qs(-1832548114);
@@ -1055,29 +1055,29 @@ public static class AppSettings
 			{
 				writer.SelectedText = StringTable.qs(-1832548100);
 			}
-			writer.SelectedText = StringTable.qs(-1832546652) + Products[index].agc() + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546635) + Products[index].db() + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546619) + Products[index].agd() + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546602) + Products[index].dc() + StringTable.qs(-1832536128);
-			if (Products[index].age() > 127)
+			writer.SelectedText = StringTable.qs(-1832546652) + Products[index].GetDataBits() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546635) + Products[index].GetParityName() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546619) + Products[index].GetStopBits() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546602) + Products[index].GetLineEndings() + StringTable.qs(-1832536128);
+			if (Products[index].GetReadTimeout() > 127)
 			{
 				writer.SelectedText = StringTable.qs(-1832548085);
 			}
 			else
 			{
-				writer.SelectedText = StringTable.qs(-1832546583) + Products[index].age() + StringTable.qs(-1832536128);
+				writer.SelectedText = StringTable.qs(-1832546583) + Products[index].GetReadTimeout() + StringTable.qs(-1832536128);
 			}
-			if (Products[index].agf() > 127)
+			if (Products[index].GetWriteTimeout() > 127)
 			{
 				writer.SelectedText = StringTable.qs(-1832548068);
 			}
 			else
 			{
-				writer.SelectedText = StringTable.qs(-1832546564) + Products[index].agf() + StringTable.qs(-1832536128);
+				writer.SelectedText = StringTable.qs(-1832546564) + Products[index].GetWriteTimeout() + StringTable.qs(-1832536128);
 			}
-			writer.SelectedText = StringTable.qs(-1832546545) + Products[index].dd() + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546559) + Products[index].de() + StringTable.qs(-1832536128);
-			if (Products[index].afy())
+			writer.SelectedText = StringTable.qs(-1832546545) + Products[index].GetStartSequence() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546559) + Products[index].GetEndSequence() + StringTable.qs(-1832536128);
+			if (Products[index].GetEchoEnabled())
 			{
 				writer.SelectedText = StringTable.qs(-1832548051);
 			}
@@ -1085,7 +1085,7 @@ public static class AppSettings
 			{
 				writer.SelectedText = StringTable.qs(-1832548018);
 			}
-			writer.SelectedText = StringTable.qs(-1832546507) + Products[index].df() + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546507) + Products[index].GetReceiveLineEnding() + StringTable.qs(-1832536128);
 			writer.SelectedText = StringTable.qs(-1832546494) + Products[index].Timeout + StringTable.qs(-1832536128);
 			writer.SelectedText = StringTable.qs(-1832546479) + Products[index].Locale + StringTable.qs(-1832536128);
 			writer.SelectedText = StringTable.qs(-1832546462) + Products[index].Theme + StringTable.qs(-1832536128);

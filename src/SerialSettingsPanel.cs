@@ -58,117 +58,117 @@ public sealed partial class SerialSettingsPanel : UserControl
 	/// <summary>
 	/// Shows the profile's name, its port and whether a window has the port open.
 	/// </summary>
-	public void UpdateState(bool e)
+	public void UpdateState(bool ready)
 	{
-		this.IsReady = e;
-		this.label.Text = this.afx() + "\r\n" + this.afv() + (this.IsBusy ? " - open" : string.Empty);
+		this.IsReady = ready;
+		this.label.Text = this.GetMachineName() + "\r\n" + this.GetPortName() + (this.IsBusy ? " - open" : string.Empty);
 	}
 
-	public string afv() { return this.portName; }
+	public string GetPortName() { return this.portName; }
 
-	public void cv(int e) { this.portName = "COM" + e; }
+	public void SetPortNumber(int value) { this.portName = "COM" + value; }
 
-	public int cv() { return AppSettings.ParseIntDigits(this.portName.Substring(3)); }
+	public int GetPortNumber() { return AppSettings.ParseIntDigits(this.portName.Substring(3)); }
 
-	public void ct(string e) { this.fileName = e; }
+	public void SetFileName(string value) { this.fileName = value; }
 
-	public string afw() { return this.fileName; }
+	public string GetFileName() { return this.fileName; }
 
-	public void cu(string e) { this.portDescription = e; }
+	public void SetMachineName(string value) { this.machineName = value; }
 
-	public string afx() { return this.portDescription; }
+	public string GetMachineName() { return this.machineName; }
 
-	public void cv(string e) { this.buffer = e; }
+	public void SetLegacyFolder(string value) { this.legacyFolder = value; }
 
-	public string afz() { return this.buffer; }
+	public string GetLegacyFolder() { return this.legacyFolder; }
 
-	public void cw(string e) { this.sentText = e; }
+	public void SetSendFolder(string value) { this.sendFolder = value; }
 
-	public string cw() { return this.sentText; }
+	public string GetSendFolder() { return this.sendFolder; }
 
-	public void cx(string e) { this.receivedText = e; }
+	public void SetReceiveFolder(string value) { this.receiveFolder = value; }
 
-	public string cx() { return this.receivedText; }
+	public string GetReceiveFolder() { return this.receiveFolder; }
 
-	public void cy(string e) { this.dataBitsText = e; }
+	public void SetDataBitsText(string value) { this.dataBitsText = value; }
 
-	public string cy() { return this.dataBitsText; }
+	public string GetDataBitsText() { return this.dataBitsText; }
 
-	public void cz(string e) { this.stopBitsText = e; }
+	public void SetStopBitsText(string value) { this.stopBitsText = value; }
 
-	public string cz() { return this.stopBitsText; }
+	public string GetStopBitsText() { return this.stopBitsText; }
 
-	public void cw(int e) { this.delay = e; }
+	public void SetDelay(int value) { this.delay = value; }
 
-	public int aga() { return this.delay; }
+	public int GetDelay() { return this.delay; }
 
-	public void da(string e) { this.handshakeText = e; }
+	public void SetHandshakeText(string value) { this.handshakeText = value; }
 
-	public string da() { return this.handshakeText; }
+	public string GetHandshakeText() { return this.handshakeText; }
 
-	public void cx(int e) { this.baudRate = e; }
+	public void SetBaudRate(int value) { this.baudRate = value; }
 
-	public int agb() { return this.baudRate; }
+	public int GetBaudRate() { return this.baudRate; }
 
-	public void cy(int e) { this.dataBits = e; }
+	public void SetDataBits(int value) { this.dataBits = value; }
 
-	public int agc() { return this.dataBits; }
+	public int GetDataBits() { return this.dataBits; }
 
-	public void db(string e) { this.parityName = e; }
+	public void SetParityName(string value) { this.parityName = value; }
 
-	public string db() { return this.parityName; }
+	public string GetParityName() { return this.parityName; }
 
-	public void cz(int e) { this.stopBits = e; }
+	public void SetStopBits(int value) { this.stopBits = value; }
 
-	public int agd() { return this.stopBits; }
+	public int GetStopBits() { return this.stopBits; }
 
-	public void dc(string e) { this.lineEndings = e; }
+	public void SetLineEndings(string value) { this.lineEndings = value; }
 
-	public string dc() { return this.lineEndings; }
+	public string GetLineEndings() { return this.lineEndings; }
 
-	public void da(int e) { this.readTimeout = e; }
+	public void SetReadTimeout(int value) { this.readTimeout = value; }
 
-	public int age() { return this.readTimeout; }
+	public int GetReadTimeout() { return this.readTimeout; }
 
-	public void db(int e) { this.writeTimeout = e; }
+	public void SetWriteTimeout(int value) { this.writeTimeout = value; }
 
-	public int agf() { return this.writeTimeout; }
+	public int GetWriteTimeout() { return this.writeTimeout; }
 
-	public void dd(string e) { this.startSequence = e; }
+	public void SetStartSequence(string value) { this.startSequence = value; }
 
-	public string dd() { return this.startSequence; }
+	public string GetStartSequence() { return this.startSequence; }
 
-	public void de(string e) { this.endSequence = e; }
+	public void SetEndSequence(string value) { this.endSequence = value; }
 
-	public string de() { return this.endSequence; }
+	public string GetEndSequence() { return this.endSequence; }
 
-	public void cu(bool e) { this.echoEnabled = e; }
+	public void SetEchoEnabled(bool value) { this.echoEnabled = value; }
 
-	public bool afy() { return this.echoEnabled; }
+	public bool GetEchoEnabled() { return this.echoEnabled; }
 
-	public void df(string e) { this.flowControlName = e; }
+	public void SetReceiveLineEnding(string value) { this.receiveLineEnding = value; }
 
-	public string df() { return this.flowControlName; }
+	public string GetReceiveLineEnding() { return this.receiveLineEnding; }
 
 	/// <summary>
 	/// Setters for the values a port scan found; each writes the field of the matching accessor.
 	/// </summary>
-	public void WhatPortIsTied(int e) { this.cv(e); }
+	public void WhatPortIsTied(int value) { this.SetPortNumber(value); }
 
-	public void WhatBaudRateIs(int e) { this.baudRate = e; }
+	public void WhatBaudRateIs(int value) { this.baudRate = value; }
 
-	public void WhatDataBitsIs(int e) { this.dataBits = e; }
+	public void WhatDataBitsIs(int value) { this.dataBits = value; }
 
-	public void WhatParityIs(string e) { this.parityName = e; }
+	public void WhatParityIs(string value) { this.parityName = value; }
 
-	public void WhatStopBitsIs(int e) { this.stopBits = e; }
+	public void WhatStopBitsIs(int value) { this.stopBits = value; }
 
-	public void WhatLineEndingIs(string e) { this.flowControlName = e; }
+	public void WhatLineEndingIs(string value) { this.receiveLineEnding = value; }
 
 	/// <summary>
 	/// Sets the send line endings: "CR", "LF" or "CRLF".
 	/// </summary>
-	public void ChangeGroupLineEndings(string e) { this.lineEndings = e; }
+	public void ChangeGroupLineEndings(string value) { this.lineEndings = value; }
 
 	public string GroupList() { return this.lineEndings; }
 
@@ -182,7 +182,7 @@ public sealed partial class SerialSettingsPanel : UserControl
 
 	private int offset = 0;
 
-	private string buffer = string.Empty;
+	private string legacyFolder = string.Empty;
 
 	private int step = 1;
 
@@ -196,11 +196,11 @@ public sealed partial class SerialSettingsPanel : UserControl
 
 	private string portName = "COM1";
 
-	private string portDescription = string.Empty;
+	private string machineName = string.Empty;
 
-	private string receivedText = string.Empty;
+	private string receiveFolder = string.Empty;
 
-	private string sentText = string.Empty;
+	private string sendFolder = string.Empty;
 
 	public int Version = 1;
 
@@ -212,7 +212,7 @@ public sealed partial class SerialSettingsPanel : UserControl
 
 	private int delay = 5;
 
-	private string flowControlName = " ";
+	private string receiveLineEnding = " ";
 
 	/// <summary>
 	/// Defaults describe a 2400 baud, 7 data bit, 1 stop bit link; the Text fields beside them hold

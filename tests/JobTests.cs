@@ -137,9 +137,9 @@ public class JobTests
 			panel.AutoConnect = true;
 			panel.Locale = "REQ";
 			panel.Channel = 1;
-			panel.cw(Directory.CreateDirectory(Path.Combine(line.Dir, "send")).FullName);
-			panel.cx(Directory.CreateDirectory(Path.Combine(line.Dir, "receive")).FullName);
-			File.WriteAllText(Path.Combine(panel.cw(), "1234.NC"), Program1);
+			panel.SetSendFolder(Directory.CreateDirectory(Path.Combine(line.Dir, "send")).FullName);
+			panel.SetReceiveFolder(Directory.CreateDirectory(Path.Combine(line.Dir, "receive")).FullName);
+			File.WriteAllText(Path.Combine(panel.GetSendFolder(), "1234.NC"), Program1);
 			MainForm main;
 			HostForm host = UI.Open(panel, false, out main);
 			var machine = line.Machine("request", "REQ(1234)\\n");
@@ -153,7 +153,7 @@ public class JobTests
 			Assert.Single(host.Controls.Find("panelContent", false)[0].Controls);
 			Assert.Empty(host.Controls.OfType<ctlSend>());
 			line.Machine("text", line.Write("o1234.nc", Program1)).Finish();
-			string saved = panel.cx() + StringTable.qs(-1832534875) + "1234";
+			string saved = panel.GetReceiveFolder() + StringTable.qs(-1832534875) + "1234";
 			Assert.True(UI.Pump(() => File.Exists(saved), 10000));
 			Assert.Equal(Program1.TrimEnd('\n').Split('\n'), File.ReadAllLines(saved));
 			main.Dispose();
@@ -177,7 +177,7 @@ public class JobTests
 			Assert.True(UI.Pump(() => accept.Visible, 10000));
 			accept.PerformClick();
 			UI.Pump(() => false, 300);
-			Assert.Equal(new object[] { 9600, 8, "None", 2, "LF", "LF", 1 }, new object[] { panel.agb(), panel.agc(), panel.db(), panel.agd(), panel.df(), panel.dc(), panel.Version });
+			Assert.Equal(new object[] { 9600, 8, "None", 2, "LF", "LF", 1 }, new object[] { panel.GetBaudRate(), panel.GetDataBits(), panel.GetParityName(), panel.GetStopBits(), panel.GetReceiveLineEnding(), panel.GetLineEndings(), panel.Version });
 			Assert.NotNull(Receiver(host));
 			Assert.True(host.Port.IsOpen);
 			Assert.Equal(9600, host.Port.BaudRate);
@@ -189,9 +189,9 @@ public class JobTests
 	public void ProfilesAreExportedInOrderAndALoadStartsTheListAfresh()
 	{
 		SerialSettingsPanel panel = new SerialSettingsPanel();
-		panel.cu("Lathe 2");
-		panel.cv(3);
-		panel.cx(19200);
+		panel.SetMachineName("Lathe 2");
+		panel.SetPortNumber(3);
+		panel.SetBaudRate(19200);
 		AppSettings.Products = new System.Collections.Generic.List<SerialSettingsPanel> { panel };
 		File.Delete(AppSettings.DataFilePath);
 		AppSettings.LoadProducts();

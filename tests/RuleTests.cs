@@ -128,7 +128,7 @@ public class RuleTests
 			{
 				arrive(Bytes("N" + n + "\r\n"));
 			}
-			Assert.Equal("CRLF", panel.dc());
+			Assert.Equal("CRLF", panel.GetLineEndings());
 		}
 	}
 
@@ -161,7 +161,7 @@ public class RuleTests
 				Assert.Equal(pair.Item2, host.Port.Handshake);
 				Assert.True(host.Port.IsOpen);
 			}
-			panel.cv(9);
+			panel.SetPortNumber(9);
 			host.ReopenPort();
 			Assert.False(panel.IsBusy);
 			Assert.Contains("COM9", host.agi());

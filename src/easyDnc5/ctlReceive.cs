@@ -90,23 +90,23 @@ namespace easyDnc5
             }
             // For this setting or in verbose mode the two roles swap. CR (13) then acts as the
             // line break and LF (10) is the one removed in processRxData.
-            if (pMacX.df() == StringTable.qs(-1832537803) || pMacX.IsVerbose)
+            if (pMacX.GetReceiveLineEnding() == StringTable.qs(-1832537803) || pMacX.IsVerbose)
             {
                 chrAckLF = (char)13;
                 chrAckCR = (char)10;
             }
-            lblC.Text += StringTable.qs(-1832536128) + pMacX.afx() + StringTable.qs(-1832537091);
-            if (pMacX.cv() == 0)
+            lblC.Text += StringTable.qs(-1832536128) + pMacX.GetMachineName() + StringTable.qs(-1832537091);
+            if (pMacX.GetPortNumber() == 0)
             {
                 lblC.Text += StringTable.qs(-1832537102) + pMacX.Title + StringTable.qs(-1832536128);
                 lblC.Text += StringTable.qs(-1832535012) + pMacX.Progress + StringTable.qs(-1832536128);
             }
             else
             {
-                lblC.Text += StringTable.qs(-1832534993) + pMacX.cv() + StringTable.qs(-1832536128);
-                lblC.Text += pMacX.agb() + StringTable.qs(-1832534977) +
-                pMacX.db().Substring(0, 1) + StringTable.qs(-1832534977) + pMacX.agc() +
-                StringTable.qs(-1832534977) + pMacX.agd() + StringTable.qs(-1832536128);
+                lblC.Text += StringTable.qs(-1832534993) + pMacX.GetPortNumber() + StringTable.qs(-1832536128);
+                lblC.Text += pMacX.GetBaudRate() + StringTable.qs(-1832534977) +
+                pMacX.GetParityName().Substring(0, 1) + StringTable.qs(-1832534977) + pMacX.GetDataBits() +
+                StringTable.qs(-1832534977) + pMacX.GetStopBits() + StringTable.qs(-1832536128);
                 if (AppSettings.SettingKeys[pMacX.Version] != StringTable.qs(-1832537983))
                 {
                     lblC.Text += AppSettings.SettingKeys[pMacX.Version] + StringTable.qs(-1832536128);
@@ -145,7 +145,7 @@ namespace easyDnc5
         private void btnS1_Click(object e, EventArgs s)
         {
             SaveFileDialog dialog = new SaveFileDialog();
-            dialog.InitialDirectory = pMacX.cx();
+            dialog.InitialDirectory = pMacX.GetReceiveFolder();
             dialog.RestoreDirectory = true;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
@@ -313,7 +313,7 @@ namespace easyDnc5
                     {
                         string txtfilter = string.Empty;
                         sPcbSerial = GetPcbSerial();
-                        string strFn = pMacX.cx() + StringTable.qs(-1832534875) + sPcbSerial;
+                        string strFn = pMacX.GetReceiveFolder() + StringTable.qs(-1832534875) + sPcbSerial;
                         if (pMacX.Theme != string.Empty)
                         {
                             strFn = strFn + StringTable.qs(-1832534851) + pMacX.Theme;
@@ -729,7 +729,7 @@ namespace easyDnc5
         }
         private void btnClose1_Click(object e, EventArgs s)
         {
-            AppSettings.ParentForm.md(pMacX.afv());
+            AppSettings.ParentForm.md(pMacX.GetPortName());
         }
         private void btnResizeAyarSil_Click(object e, EventArgs s)
         {

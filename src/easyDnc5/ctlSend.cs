@@ -41,7 +41,7 @@ namespace easyDnc5
             string sFile = FindProgram();
             if (sFile == string.Empty)
             {
-                BeginInvoke(new Action<string>(Finish), "No program " + sRequest + " in " + pMacX.cw());
+                BeginInvoke(new Action<string>(Finish), "No program " + sRequest + " in " + pMacX.GetSendFolder());
                 return;
             }
             tSend = new Thread(() => SendFile(sFile));
@@ -57,7 +57,7 @@ namespace easyDnc5
         {
             try
             {
-                foreach (string sFile in Directory.GetFiles(pMacX.cw()))
+                foreach (string sFile in Directory.GetFiles(pMacX.GetSendFolder()))
                 {
                     if (string.Equals(Path.GetFileNameWithoutExtension(sFile), sRequest, StringComparison.OrdinalIgnoreCase))
                     {
