@@ -45,8 +45,8 @@ public sealed partial class HostForm : Form
 		}
 		// Delegates are created once here so they can be passed to Invoke from non-UI threads
 		// without allocating each time.
-		this.firstStepAction = new HostForm.StepAction(this.RunFirstStep);
-		this.secondStepAction = new HostForm.StepAction(this.RunSecondStep);
+		this.readAction = new HostForm.StepAction(this.ReadArrivedData);
+		this.stoppedAction = new HostForm.StepAction(this.ReportReadingStopped);
 	}
 
 	protected override void Dispose(bool e)
@@ -108,7 +108,7 @@ public sealed partial class HostForm : Form
 
 	/// <summary>
 	/// Opens the port afresh from the profile and shows a new receive panel on it. A port that
-	/// does not open is reported through jb, and the window stays.
+	/// does not open is reported through Log, and the window stays.
 	/// </summary>
 	public void ReopenPort()
 	{
@@ -175,7 +175,7 @@ public sealed partial class HostForm : Form
 		}
 		catch (Exception ex)
 		{
-			this.jb(this.Port.PortName + ": " + ex.Message);
+			this.Log(this.Port.PortName + ": " + ex.Message);
 			return;
 		}
 		this.settings.IsBusy = true;
@@ -222,7 +222,7 @@ public sealed partial class HostForm : Form
 					}
 					else
 					{
-						base.Invoke(this.firstStepAction);
+						base.Invoke(this.readAction);
 					}
 				}
 			}
@@ -232,7 +232,7 @@ public sealed partial class HostForm : Form
 				{
 					try
 					{
-						base.Invoke(this.secondStepAction);
+						base.Invoke(this.stoppedAction);
 					}
 					catch
 					{
@@ -244,7 +244,7 @@ public sealed partial class HostForm : Form
 		}
 	}
 
-	private void RunFirstStep()
+	private void ReadArrivedData()
 	{
 		byte[] data = new byte[this.Port.BytesToRead];
 		int count = this.Port.Read(data, 0, data.Length);
@@ -256,32 +256,32 @@ public sealed partial class HostForm : Form
 		}
 	}
 
-	private void RunSecondStep()
+	private void ReportReadingStopped()
 	{
 		this.isRunning = false;
-		this.jb("Reading from " + this.Port.PortName + " stopped.");
+		this.Log("Reading from " + this.Port.PortName + " stopped.");
 	}
 
 	/// <summary>
 	/// Adds a message to the window's log and shows it after the caption.
 	/// </summary>
-	public void jb(string e)
+	public void Log(string message)
 	{
-		this.lines.Add(e);
-		this.labelCaption.Text = this.Caption + "  " + e;
+		this.lines.Add(message);
+		this.labelCaption.Text = this.Caption + "  " + message;
 	}
 
-	public void jb(RichTextBox e)
+	public void Log(RichTextBox box)
 	{
-		this.lines.AddRange(e.Lines);
+		this.lines.AddRange(box.Lines);
 	}
 
-	public string agi()
+	public string GetLog()
 	{
 		return string.Join("\r\n", this.lines.ToArray());
 	}
 
-	public void jg()
+	public void ClearLog()
 	{
 		this.lines.Clear();
 	}
@@ -328,9 +328,9 @@ public sealed partial class HostForm : Form
 
 	private Size originalSize;
 
-	private HostForm.StepAction firstStepAction;
+	private HostForm.StepAction readAction;
 
-	private HostForm.StepAction secondStepAction;
+	private HostForm.StepAction stoppedAction;
 
 	private IContainer components = null;
 

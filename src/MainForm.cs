@@ -102,7 +102,7 @@ public sealed partial class MainForm : Form
 		{
 			return null;
 		}
-		this.md(panel.GetPortName());
+		this.CloseMachine(panel.GetPortName());
 		this.SetWindowSize();
 		HostForm host = new HostForm(panel);
 		host.MdiParent = this;
@@ -121,12 +121,12 @@ public sealed partial class MainForm : Form
 	/// <summary>
 	/// Closes the window of the machine on the given port.
 	/// </summary>
-	public void md(string e)
+	public void CloseMachine(string portName)
 	{
 		foreach (Form child in base.MdiChildren)
 		{
 			HostForm host = child as HostForm;
-			if (host != null && host.Port != null && host.Port.PortName == e)
+			if (host != null && host.Port != null && host.Port.PortName == portName)
 			{
 				host.Close();
 			}

@@ -92,11 +92,11 @@ public class JobTests
 			Assert.Equal(Program1.TrimEnd('\n').Split('\n'), File.ReadAllLines(saved));
 			UI.Click(receive, "btnClear_Click");
 			Assert.Equal(string.Empty, edit.Text);
-			host.jb("port note");
+			host.Log("port note");
 			UI.Click(receive, "lblID_Click");
 			Assert.Contains("port note", UI.Get<TextBox>(receive, "txtAyar").Text);
 			UI.Click(receive, "lblFC_Click");
-			Assert.Equal(string.Empty, host.agi());
+			Assert.Equal(string.Empty, host.GetLog());
 			UI.Click(receive, "btnClose1_Click");
 			Assert.True(UI.Pump(() => host.IsDisposed, 3000));
 			Assert.False(panel.IsBusy);
@@ -145,11 +145,11 @@ public class JobTests
 			var machine = line.Machine("request", "REQ(1234)\\n");
 			machine.Finish();
 			Assert.Equal(Program1.Replace("\n", "\r\n"), machine.StandardOutput.ReadToEnd());
-			Assert.Contains("1234.NC", host.agi());
+			Assert.Contains("1234.NC", host.GetLog());
 			machine = line.Machine("request", "REQ(5555)\\n");
 			machine.Finish();
 			Assert.Equal(string.Empty, machine.StandardOutput.ReadToEnd());
-			Assert.Contains("No program 5555", host.agi());
+			Assert.Contains("No program 5555", host.GetLog());
 			Assert.Single(host.Controls.Find("panelContent", false)[0].Controls);
 			Assert.Empty(host.Controls.OfType<ctlSend>());
 			line.Machine("text", line.Write("o1234.nc", Program1)).Finish();

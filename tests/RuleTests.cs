@@ -164,7 +164,7 @@ public class RuleTests
 			panel.SetPortNumber(9);
 			host.ReopenPort();
 			Assert.False(panel.IsBusy);
-			Assert.Contains("COM9", host.agi());
+			Assert.Contains("COM9", host.GetLog());
 			Assert.False(host.IsDisposed);
 			host.Close();
 		}

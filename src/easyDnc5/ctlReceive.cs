@@ -342,7 +342,7 @@ namespace easyDnc5
                         rtbEdit.Clear();
                         try
                         {
-                            ((HostForm)this.ParentForm).jb(txtfilter);
+                            ((HostForm)this.ParentForm).Log(txtfilter);
                         }
                         catch
                         { }
@@ -363,7 +363,7 @@ namespace easyDnc5
         /// </summary>
         private void GetDkRtb()
         {
-            ((HostForm)this.ParentForm).jb(rtbEdit);
+            ((HostForm)this.ParentForm).Log(rtbEdit);
         }
         private void GetSendControl(string RemoData)
         {
@@ -540,7 +540,7 @@ namespace easyDnc5
         /// </summary>
         private void lblID_Click(object e, EventArgs s)
         {
-            txtAyar.Text = ((HostForm)this.ParentForm).agi();
+            txtAyar.Text = ((HostForm)this.ParentForm).GetLog();
             pnlF.Top = 50;
             pnlF.Left = 50;
             pnlF.Visible = true;
@@ -554,7 +554,7 @@ namespace easyDnc5
         {
             try
             {
-                ((HostForm)this.ParentForm).jg();
+                ((HostForm)this.ParentForm).ClearLog();
             }
             catch
             { }
@@ -729,7 +729,7 @@ namespace easyDnc5
         }
         private void btnClose1_Click(object e, EventArgs s)
         {
-            AppSettings.ParentForm.md(pMacX.GetPortName());
+            AppSettings.ParentForm.CloseMachine(pMacX.GetPortName());
         }
         private void btnResizeAyarSil_Click(object e, EventArgs s)
         {

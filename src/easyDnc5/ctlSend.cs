@@ -97,7 +97,7 @@ namespace easyDnc5
         {
             try
             {
-                ((HostForm)this.ParentForm).jb(sResult);
+                ((HostForm)this.ParentForm).Log(sResult);
             }
             catch
             { }
