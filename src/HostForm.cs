@@ -21,15 +21,14 @@ public sealed partial class HostForm : Form
 	[DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
 	private static extern IntPtr SendMessage(IntPtr p0, int p1, int p2, int p3);
 
-	public HostForm(SerialSettingsPanel e)
+	public HostForm(SerialSettingsPanel settings)
 	{
 		this.InitializeComponent();
-		this.settings = e;
+		this.settings = settings;
 		// When the legacy store is off, the window is made borderless and placed at the screen
 		// origin with its size taken from AppSettings, so WindowX and WindowY must already be
 		// loaded before this form is built.
-		bool flag = AppSettings.UseLegacyStore;
-		if (!flag)
+		if (!AppSettings.UseLegacyStore)
 		{
 			 base.StartPosition = FormStartPosition.Manual;
 			 base.FormBorderStyle = FormBorderStyle.None;
@@ -49,14 +48,13 @@ public sealed partial class HostForm : Form
 		this.stoppedAction = new HostForm.StepAction(this.ReportReadingStopped);
 	}
 
-	protected override void Dispose(bool e)
+	protected override void Dispose(bool disposing)
 	{
-		bool flag = !e || this.components == null;
-		if (!flag)
+		if (disposing && this.components != null)
 		{
 			this.components.Dispose();
 		}
-		base.Dispose(e);
+		base.Dispose(disposing);
 	}
 
 	private void InitializeComponent()
@@ -286,21 +284,21 @@ public sealed partial class HostForm : Form
 		this.lines.Clear();
 	}
 
-	private void HostForm_ResizeEnd(object e, EventArgs s)
+	private void HostForm_ResizeEnd(object sender, EventArgs e)
 	{
 		ctlReceive receive = this.currentPanel as ctlReceive;
 		if (receive != null)
 		{
-			receive.resizeEnd_Event(e, s);
+			receive.resizeEnd_Event(sender, e);
 		}
 	}
 
-	private void buttonClose_Click(object e, EventArgs s)
+	private void buttonClose_Click(object sender, EventArgs e)
 	{
 		base.Close();
 	}
 
-	private void HostForm_FormClosing(object e, FormClosingEventArgs s)
+	private void HostForm_FormClosing(object sender, FormClosingEventArgs e)
 	{
 		this.isClosing = true;
 		this.ClosePort();

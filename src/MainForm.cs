@@ -23,14 +23,13 @@ public sealed partial class MainForm : Form
 		}
 	}
 
-	protected override void Dispose(bool e)
+	protected override void Dispose(bool disposing)
 	{
-		bool flag = !e || this.components == null;
-		if (!flag)
+		if (disposing && this.components != null)
 		{
 			this.components.Dispose();
 		}
-		base.Dispose(e);
+		base.Dispose(disposing);
 	}
 
 	private void InitializeComponent()
@@ -154,12 +153,12 @@ public sealed partial class MainForm : Form
 		AppSettings.ShowAboutForm(string.Empty, AppSettings.ProductName);
 	}
 
-	private void menuItemAbout_Click(object e, EventArgs s)
+	private void menuItemAbout_Click(object sender, EventArgs e)
 	{
 		this.ShowAbout();
 	}
 
-	private void MainForm_Shown(object e, EventArgs s)
+	private void MainForm_Shown(object sender, EventArgs e)
 	{
 		// Unregistered or expired: the registration form comes up by itself.
 		if (AppSettings.CountdownSeconds < 61)
@@ -168,7 +167,7 @@ public sealed partial class MainForm : Form
 		}
 	}
 
-	private void MainForm_FormClosing(object e, FormClosingEventArgs s)
+	private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 	{
 		AppSettings.ExportProducts();
 	}

@@ -6,22 +6,21 @@ using System.Windows.Forms;
 
 public sealed partial class SerialMonitorPanel : UserControl
 {
-	public SerialMonitorPanel(SerialSettingsPanel e)
+	public SerialMonitorPanel(SerialSettingsPanel settings)
 	{
 		this.InitializeComponent();
 		// Keeps a reference to the shared settings panel rather than a copy, so changes made there
 		// are seen here and the reverse.
-		this.settings = e;
+		this.settings = settings;
 	}
 
-	protected override void Dispose(bool e)
+	protected override void Dispose(bool disposing)
 	{
-		bool flag = !e || this.components == null;
-		if (!flag)
+		if (disposing && this.components != null)
 		{
 			this.components.Dispose();
 		}
-		base.Dispose(e);
+		base.Dispose(disposing);
 	}
 
 	private void InitializeComponent()

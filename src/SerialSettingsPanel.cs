@@ -17,16 +17,15 @@ public sealed partial class SerialSettingsPanel : UserControl
 		this.UpdateState(true);
 	}
 
-	protected override void Dispose(bool e)
+	protected override void Dispose(bool disposing)
 	{
 		// Only dispose the designer container on an explicit Dispose call; on the finaliser path
-		// (e false) managed components must not be touched.
-		bool flag = !e || this.components == null;
-		if (!flag)
+		// (disposing false) managed components must not be touched.
+		if (disposing && this.components != null)
 		{
 			this.components.Dispose();
 		}
-		base.Dispose(e);
+		base.Dispose(disposing);
 	}
 
 	private void InitializeComponent()

@@ -14,8 +14,7 @@ public sealed class SplashForm : Form
 		this.InitializeComponent();
 		// The splash image is optional; without the file the form keeps its designer size of 284
 		// by 261 and its default position.
-		bool flag = File.Exists(Application.StartupPath + "\\loadframe.png");
-		if (flag)
+		if (File.Exists(Application.StartupPath + "\\loadframe.png"))
 		{
 			this.pictureBoxFrame.Load(Application.StartupPath + "\\loadframe.png");
 			// PictureBox uses AutoSize, so after Load it takes the image size and the form is then
@@ -25,14 +24,13 @@ public sealed class SplashForm : Form
 		}
 	}
 
-	protected override void Dispose(bool e)
+	protected override void Dispose(bool disposing)
 	{
-		bool flag = !e || this.components == null;
-		if (!flag)
+		if (disposing && this.components != null)
 		{
 			this.components.Dispose();
 		}
-		base.Dispose(e);
+		base.Dispose(disposing);
 	}
 
 	private void InitializeComponent()
@@ -66,14 +64,14 @@ public sealed class SplashForm : Form
 		base.PerformLayout();
 	}
 
-	private void SplashForm_Load(object e, EventArgs s)
+	private void SplashForm_Load(object sender, EventArgs e)
 	{
 		// The timer starts on Load, not in the constructor, so the two-second countdown begins
 		// only once the form is shown.
 		this.timer.Enabled = true;
 	}
 
-	private void Timer_Tick(object e, EventArgs s)
+	private void Timer_Tick(object sender, EventArgs e)
 	{
 		// Closes after one tick; Dispose also disposes the components container, which stops and
 		// releases the timer.

@@ -82,7 +82,7 @@ namespace easyDnc5
         /// panel konular değiştiriliyor
         /// text konu değiştiriliyor
         /// </summary>
-        private void ctlReceive_Load(object e, EventArgs s)
+        private void ctlReceive_Load(object sender, EventArgs e)
         {
             if (AppSettings.UseLegacyStore)
             {
@@ -142,7 +142,7 @@ namespace easyDnc5
         /// save dialog oylum açyor<-(dosyaya kaydet secenegi)
         /// açylan formdan secilen dosya adi txt text kutusuna isleniyor
         /// </summary>
-        private void btnS1_Click(object e, EventArgs s)
+        private void btnS1_Click(object sender, EventArgs e)
         {
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.InitialDirectory = pMacX.GetReceiveFolder();
@@ -201,7 +201,7 @@ namespace easyDnc5
                 }
             }
         }
-        private void tmrTimer_Tick(object e, EventArgs s)
+        private void tmrTimer_Tick(object sender, EventArgs e)
         {
             /*
              * iCTimeOut ilk deger 3 =
@@ -493,7 +493,7 @@ namespace easyDnc5
         /// <summary>
         /// tasimak paneli hareket ettirmek için gerekli setleme ve diğer
         /// </summary>
-        private void DpBtnTp_MouseDown(object e, MouseEventArgs s)
+        private void DpBtnTp_MouseDown(object sender, MouseEventArgs e)
         {
             Point mousePosition = pnlF.PointToClient(Control.MousePosition);
             // Dragging starts only from the panel's top 25 pixels, which act as its title strip.
@@ -510,7 +510,7 @@ namespace easyDnc5
         /// losma olayı
         /// asagidaki boMool true gelen kodun hareketi bitirir
         /// </summary>
-        private void DpBtnTp_MouseUp_1(object e, MouseEventArgs s)
+        private void DpBtnTp_MouseUp_1(object sender, MouseEventArgs e)
         {
             boMool = false;
         }
@@ -519,7 +519,7 @@ namespace easyDnc5
         /// boMool hareket(sadece)
         /// mouse gönderilen tasima panelini ilgilendiriyor
         /// </summary>
-        private void DpBtnTp_MouseMove_1(object e, MouseEventArgs s)
+        private void DpBtnTp_MouseMove_1(object sender, MouseEventArgs e)
         {
             if (boMool)
             {
@@ -530,7 +530,7 @@ namespace easyDnc5
         /// <summary>
         /// pencere kapatma olayı
         /// </summary>
-        private void DpBtnClose_Click(object e, EventArgs s)
+        private void DpBtnClose_Click(object sender, EventArgs e)
         {
             pnlF.Visible = false;
         }
@@ -538,7 +538,7 @@ namespace easyDnc5
         /// <summary>
         /// pencere açma olayı
         /// </summary>
-        private void lblID_Click(object e, EventArgs s)
+        private void lblID_Click(object sender, EventArgs e)
         {
             txtAyar.Text = ((HostForm)this.ParentForm).GetLog();
             pnlF.Top = 50;
@@ -550,7 +550,7 @@ namespace easyDnc5
         /// <summary>
         /// flag temizlemek için gerekli olay
         /// </summary>
-        private void lblFC_Click(object e, EventArgs s)
+        private void lblFC_Click(object sender, EventArgs e)
         {
             try
             {
@@ -560,7 +560,7 @@ namespace easyDnc5
             { }
             txtAyar.Clear();
         }
-        private void btnB1_Click(object e, EventArgs s)
+        private void btnB1_Click(object sender, EventArgs e)
         {
             GetDkRtb();
         }
@@ -680,7 +680,7 @@ namespace easyDnc5
             rtbEdit.AppendText(strTxt);
         }
 
-        private void miCut_Click(object e, EventArgs s)
+        private void miCut_Click(object sender, EventArgs e)
         {
             try
             {
@@ -689,7 +689,7 @@ namespace easyDnc5
             }
             catch { }
         }
-        private void miPaste_Click(object e, EventArgs s)
+        private void miPaste_Click(object sender, EventArgs e)
         {
             try
             {
@@ -697,7 +697,7 @@ namespace easyDnc5
             }
             catch { }
         }
-        private void miCopy_Click(object e, EventArgs s)
+        private void miCopy_Click(object sender, EventArgs e)
         {
             try
             {
@@ -707,7 +707,7 @@ namespace easyDnc5
             { 
             }
         }
-        private void miClear_Click(object e, EventArgs s)
+        private void miClear_Click(object sender, EventArgs e)
         {
             try
             {
@@ -715,7 +715,7 @@ namespace easyDnc5
             }
             catch { }
         }
-        private void miSelectAll_Click(object e, EventArgs s)
+        private void miSelectAll_Click(object sender, EventArgs e)
         {
             try
             {
@@ -723,15 +723,15 @@ namespace easyDnc5
             }
             catch { }
         }
-        private void btnClear_Click(object e, EventArgs s)
+        private void btnClear_Click(object sender, EventArgs e)
         {
             rtbEdit.Clear();
         }
-        private void btnClose1_Click(object e, EventArgs s)
+        private void btnClose1_Click(object sender, EventArgs e)
         {
             AppSettings.ParentForm.CloseMachine(pMacX.GetPortName());
         }
-        private void btnResizeAyarSil_Click(object e, EventArgs s)
+        private void btnResizeAyarSil_Click(object sender, EventArgs e)
         {
             ayarlarYazi.Visible = false;
         }
@@ -741,7 +741,7 @@ namespace easyDnc5
         /// maximum tekrar sınırlaması
         /// gerekli nak byte gönderiliyor
         /// </summary>
-        private void tmrFrame_Tick(object e, EventArgs s)
+        private void tmrFrame_Tick(object sender, EventArgs e)
         {
             // In debug mode no NAK polling or frame timeout happens.
             if (pMacX.IsDebug)
@@ -773,7 +773,7 @@ namespace easyDnc5
         /// panel(pnlS3) boyutlama veya ayarlaması için gereklidir.
         /// true iken pnlS3 gizlenir
         /// </summary>
-        private void btnOpenSizeSetting_Click(object e, EventArgs s)
+        private void btnOpenSizeSetting_Click(object sender, EventArgs e)
         {
             if (pnlS3.Visible)
             {
@@ -794,7 +794,7 @@ namespace easyDnc5
                 pnlS3.Visible = true;
             }
         }
-        private void btnSizeSettingClear_Click(object e, EventArgs s)
+        private void btnSizeSettingClear_Click(object sender, EventArgs e)
         {
             // The preview box's font becomes the editor font and its size is stored as the saved
             // theme size that the constructor uses.
@@ -803,7 +803,7 @@ namespace easyDnc5
             AppSettings.SaveLayoutSettings();
             pnlS3.Visible = false;
         }
-        private void trkSize_ValueChanged(object e, EventArgs s)
+        private void trkSize_ValueChanged(object sender, EventArgs e)
         {
             txtD.Font = new Font(rtbEdit.Font.Name, trkSize.Value);
         }

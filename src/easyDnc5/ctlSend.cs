@@ -35,7 +35,7 @@ namespace easyDnc5
         }
         #endregion
         #region functions
-        private void ctlSend_Load(object e, EventArgs s)
+        private void ctlSend_Load(object sender, EventArgs e)
         {
             lblTitle.Text = "Sending " + sRequest;
             string sFile = FindProgram();
