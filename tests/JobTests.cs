@@ -78,13 +78,13 @@ public class JobTests
 			Assert.True(panel.IsBusy);
 			ctlReceive receive = Receiver(host);
 			RichTextBox edit = UI.Get<RichTextBox>(receive, "rtbEdit");
-			TextBox path = UI.Get<TextBox>(receive, "txttest");
+			TextBox path = UI.Get<TextBox>(receive, "txtPath");
 			line.Machine("text", line.Write("o1234.nc", Program1)).Finish();
 			Assert.True(UI.Pump(() => path.Text != string.Empty));
 			Assert.Equal(Program1.TrimEnd('\n').Split('\n'), edit.Lines.Where(l => l != string.Empty));
 			Assert.Equal("1234", path.Text);
 			string saved = Path.Combine(line.Dir, "saved.nc");
-			UI.AnswerBoxes(() => UI.Click(receive, "btnS1_Click"), box =>
+			UI.AnswerBoxes(() => UI.Click(receive, "btnSave_Click"), box =>
 			{
 				box.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = saved;
 				box.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
@@ -93,11 +93,11 @@ public class JobTests
 			UI.Click(receive, "btnClear_Click");
 			Assert.Equal(string.Empty, edit.Text);
 			host.Log("port note");
-			UI.Click(receive, "lblID_Click");
-			Assert.Contains("port note", UI.Get<TextBox>(receive, "txtAyar").Text);
-			UI.Click(receive, "lblFC_Click");
+			UI.Click(receive, "lblShowLog_Click");
+			Assert.Contains("port note", UI.Get<TextBox>(receive, "txtLog").Text);
+			UI.Click(receive, "lblClearLog_Click");
 			Assert.Equal(string.Empty, host.GetLog());
-			UI.Click(receive, "btnClose1_Click");
+			UI.Click(receive, "btnClose_Click");
 			Assert.True(UI.Pump(() => host.IsDisposed, 3000));
 			Assert.False(panel.IsBusy);
 			main.Dispose();
@@ -213,7 +213,7 @@ public class JobTests
 		string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringTable.qs(-1832548287);
 		ctlReceive receive = new ctlReceive(null, null, new SerialSettingsPanel(), false);
 		UI.Get<TrackBar>(receive, "trkSize").Value = 14;
-		UI.Click(receive, "btnSizeSettingClear_Click");
+		UI.Click(receive, "btnSizeApply_Click");
 		Assert.Equal(14, AppSettings.ThemeLevel);
 		Assert.Contains(StringTable.qs(-1832548240) + "14", File.ReadAllText(path));
 		File.WriteAllLines(path, new[] { StringTable.qs(-1832548254) + "4", StringTable.qs(-1832548240) + "16", StringTable.qs(-1832548194) + "2" });

@@ -74,7 +74,7 @@ public class RuleTests
 		Func<string, string> number = text =>
 		{
 			edit.Text = text;
-			return (string)UI.Call(receive, "GetPcbSerial");
+			return (string)UI.Call(receive, "GetProgramNumber");
 		};
 		string tag = StringTable.qs(-1832534701);
 		Assert.Equal((tag + "5678)X").Substring(7, tag.Length - 3), number("%\n(" + tag + "5678)X\n"));

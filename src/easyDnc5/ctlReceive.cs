@@ -11,29 +11,29 @@ namespace easyDnc5
     {
         #region variables
         #region declaired
-        private SerialSettingsPanel pMacX = null;
+        private SerialSettingsPanel settings = null;
         private char chrAckLF = (char)10, chrAckCR = (char)13;
-        private bool boMool = false;
-        private int iMox = 0;
+        private bool boDragging = false;
+        private int iDragOffset = 0;
         private SerialPort sReceivePort = null;
-        private bool boRemo = false;
-        private PacketSender sk1 = null;
+        private bool boRemote = false;
+        private PacketSender packetSender = null;
         private int iCTimeOut = 3;
-        private ctlSend GoMyPage = null;
-        private Button     btnS1;
+        private ctlSend sendControl = null;
+        private Button     btnSave;
         private RichTextBox rtbEdit;
-        private Panel      pnlz2;
-        private Label      lblC;
-        private TextBox    txttest;
+        private Panel      pnlSide;
+        private Label      lblInfo;
+        private TextBox    txtPath;
         private Timer      tmrTimer;
         private Label      lblwait;
         private PictureBox picCheck;
         private Panel      pnlWaitPanel;
-        private Panel      pnlF;
-        private TextBox    txtAyar;
-        private Button     ayarlarKapat;
-        private Label      lblPCB;
-        private Label      lbldiagnos;
+        private Panel      pnlLog;
+        private TextBox    txtLog;
+        private Button     btnLogClose;
+        private Label      lblShowLog;
+        private Label      lblClearLog;
         private Label      lblStat;
         private ContextMenuStrip ctxContextMenu;
         private ToolStripMenuItem miCut;
@@ -44,34 +44,34 @@ namespace easyDnc5
         private ToolStripSeparator menuSep1;
         private ToolStripMenuItem miClear;
         private Button     btnClear;
-        private PictureBox ZdraftImg;
-        private Button     btnClose1;
-        private Label      lblD;
-        private Panel      ayarlarYazi;
-        private PictureBox stErmsg2;
+        private PictureBox picMode;
+        private Button     btnClose;
+        private Label      lblTitle;
+        private Panel      pnlHint;
+        private PictureBox picHint;
         private Label      lblResize;
-        private Button     btnResizeAyarSil;
+        private Button     btnHintClose;
         private Timer      tmrFrame;
-        private Panel      pnlS3;
-        private Button     btnSizeSettingClear;
+        private Panel      pnlSize;
+        private Button     btnSizeApply;
         private TrackBar   trkSize;
-        private TextBox    txtD;
+        private TextBox    txtSizePreview;
         private Button     btnOpenSizeSetting;
         private List<byte> bFrame = new List<byte>();
         private bool boFrame = false;
         private int iFrame = 0;
-        private IContainer cs = null;
+        private IContainer components = null;
         #endregion
         #endregion
         #region constructor(esas)
-        public ctlReceive(SerialPort sPort, PacketSender sk1, SerialSettingsPanel ctl, bool boRemo)
+        public ctlReceive(SerialPort sPort, PacketSender packetSender, SerialSettingsPanel settings, bool boRemote)
         {
             InitializeComponent();
             rtbEdit.Font = new Font(rtbEdit.Font.Name, AppSettings.ThemeLevel);
-            this.sk1 = sk1;
+            this.packetSender = packetSender;
             this.sReceivePort = sPort;
-            this.pMacX = ctl;
-            this.boRemo = boRemo;
+            this.settings = settings;
+            this.boRemote = boRemote;
         }
         #endregion
         #region functions(yordamlar)
@@ -86,52 +86,52 @@ namespace easyDnc5
         {
             if (AppSettings.UseLegacyStore)
             {
-                btnClose1.Visible = false;
+                btnClose.Visible = false;
             }
             // For this setting or in verbose mode the two roles swap. CR (13) then acts as the
             // line break and LF (10) is the one removed in processRxData.
-            if (pMacX.GetReceiveLineEnding() == StringTable.qs(-1832537803) || pMacX.IsVerbose)
+            if (settings.GetReceiveLineEnding() == StringTable.qs(-1832537803) || settings.IsVerbose)
             {
                 chrAckLF = (char)13;
                 chrAckCR = (char)10;
             }
-            lblC.Text += StringTable.qs(-1832536128) + pMacX.GetMachineName() + StringTable.qs(-1832537091);
-            if (pMacX.GetPortNumber() == 0)
+            lblInfo.Text += StringTable.qs(-1832536128) + settings.GetMachineName() + StringTable.qs(-1832537091);
+            if (settings.GetPortNumber() == 0)
             {
-                lblC.Text += StringTable.qs(-1832537102) + pMacX.Title + StringTable.qs(-1832536128);
-                lblC.Text += StringTable.qs(-1832535012) + pMacX.Progress + StringTable.qs(-1832536128);
+                lblInfo.Text += StringTable.qs(-1832537102) + settings.Title + StringTable.qs(-1832536128);
+                lblInfo.Text += StringTable.qs(-1832535012) + settings.Progress + StringTable.qs(-1832536128);
             }
             else
             {
-                lblC.Text += StringTable.qs(-1832534993) + pMacX.GetPortNumber() + StringTable.qs(-1832536128);
-                lblC.Text += pMacX.GetBaudRate() + StringTable.qs(-1832534977) +
-                pMacX.GetParityName().Substring(0, 1) + StringTable.qs(-1832534977) + pMacX.GetDataBits() +
-                StringTable.qs(-1832534977) + pMacX.GetStopBits() + StringTable.qs(-1832536128);
-                if (AppSettings.SettingKeys[pMacX.Version] != StringTable.qs(-1832537983))
+                lblInfo.Text += StringTable.qs(-1832534993) + settings.GetPortNumber() + StringTable.qs(-1832536128);
+                lblInfo.Text += settings.GetBaudRate() + StringTable.qs(-1832534977) +
+                settings.GetParityName().Substring(0, 1) + StringTable.qs(-1832534977) + settings.GetDataBits() +
+                StringTable.qs(-1832534977) + settings.GetStopBits() + StringTable.qs(-1832536128);
+                if (AppSettings.SettingKeys[settings.Version] != StringTable.qs(-1832537983))
                 {
-                    lblC.Text += AppSettings.SettingKeys[pMacX.Version] + StringTable.qs(-1832536128);
+                    lblInfo.Text += AppSettings.SettingKeys[settings.Version] + StringTable.qs(-1832536128);
                 }
             }
-            if (pMacX.IsVerbose)
+            if (settings.IsVerbose)
             {
-                lblC.Text += StringTable.qs(-1832534985);
+                lblInfo.Text += StringTable.qs(-1832534985);
             }
-            if (boRemo)
+            if (boRemote)
             {
-                lblD.Text = StringTable.qs(-1832534973);
-                ZdraftImg.Image = ImageResources.pr();
+                lblTitle.Text = StringTable.qs(-1832534973);
+                picMode.Image = ImageResources.pr();
                 btnClear.Visible = false;
-                btnS1.Visible = false;
+                btnSave.Visible = false;
                 rtbEdit.Width += 53;
                 pnlWaitPanel.Visible = true;
                 lblStat.Visible = false;
             }
             else
             {
-                ayarlarYazi.Top += 50;
-                ayarlarYazi.Visible = true;
+                pnlHint.Top += 50;
+                pnlHint.Visible = true;
             }
-            if (pMacX.Version == 5)
+            if (settings.Version == 5)
             {
                 tmrFrame.Enabled = true;
             }
@@ -142,15 +142,15 @@ namespace easyDnc5
         /// save dialog oylum açyor<-(dosyaya kaydet secenegi)
         /// açylan formdan secilen dosya adi txt text kutusuna isleniyor
         /// </summary>
-        private void btnS1_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
             SaveFileDialog dialog = new SaveFileDialog();
-            dialog.InitialDirectory = pMacX.GetReceiveFolder();
+            dialog.InitialDirectory = settings.GetReceiveFolder();
             dialog.RestoreDirectory = true;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 rtbEdit.SaveFile(dialog.FileName, RichTextBoxStreamType.PlainText);
-                txttest.Text = dialog.FileName;
+                txtPath.Text = dialog.FileName;
             }
         }
         /// <summary>
@@ -168,34 +168,34 @@ namespace easyDnc5
             // more. The Left > -1 and Left < -1 checks keep each move from repeating.
             if (this.Width < 375)
             {
-                if (pnlz2.Left > -1)
+                if (pnlSide.Left > -1)
                 {
-                    for (iIterator = 0; iIterator < pnlz2.Width; iIterator++)
+                    for (iIterator = 0; iIterator < pnlSide.Width; iIterator++)
                     {
-                        pnlz2.Left -= 1;
+                        pnlSide.Left -= 1;
                     }
                     rtbEdit.Left = 1;
                     rtbEdit.Width += 114;
-                    txttest.Left = 1;
-                    txttest.Width += 114;
-                    if (boRemo)
+                    txtPath.Left = 1;
+                    txtPath.Width += 114;
+                    if (boRemote)
                     {
                         rtbEdit.Height -= 50;
                     }
                 }
             }
             else
-            if (pnlz2.Left < -1)
+            if (pnlSide.Left < -1)
             {
-                for (iIterator = 0; iIterator < pnlz2.Width; iIterator++)
+                for (iIterator = 0; iIterator < pnlSide.Width; iIterator++)
                 {
-                    pnlz2.Left += 1;
+                    pnlSide.Left += 1;
                 }
                 rtbEdit.Width -= 114;
                 rtbEdit.Left = 114;
-                txttest.Width -= 114;
-                txttest.Left = 114;
-                if (boRemo)
+                txtPath.Width -= 114;
+                txtPath.Left = 114;
+                if (boRemote)
                 {
                     rtbEdit.Height += 50;
                 }
@@ -207,18 +207,18 @@ namespace easyDnc5
              * iCTimeOut ilk deger 3 =
              * device connected line suresi
             */
-            string sPcbSerial = string.Empty;
+            string sProgramNumber = string.Empty;
             // Counts idle seconds (Interval is 1000 ms). processRxData resets it to 0, so the
             // transfer is treated as finished after Channel + 1 seconds without data. With Channel
             // = 2 that is 3 quiet ticks.
             iCTimeOut++;
-            if (iCTimeOut >= pMacX.Channel + 1)
+            if (iCTimeOut >= settings.Channel + 1)
             {
                 tmrTimer.Enabled = false;
-                if (!boRemo)
+                if (!boRemote)
                 {
-                    txttest.Text = GetPcbSerial();
-                    btnS1.Enabled = true;
+                    txtPath.Text = GetProgramNumber();
+                    btnSave.Enabled = true;
                 }
                 else
                 {
@@ -226,8 +226,8 @@ namespace easyDnc5
                     bool boInside = false;
                     // Remote mode: the program request is searched after the Locale marker. If the
                     // marker is missing, the received text is saved to a file named after the
-                    // extracted serial instead.
-                    int iLocale = rtbEdit.Text.IndexOf(pMacX.Locale);
+                    // extracted program number instead.
+                    int iLocale = rtbEdit.Text.IndexOf(settings.Locale);
                     int iPos = 0;
                     if (iLocale > -1)
                     {
@@ -236,7 +236,7 @@ namespace easyDnc5
                         // First pass: characters inside parentheses after the marker are
                         // collected. A closing parenthesis or a line end ends the value, and it is
                         // used once it has more than one non-blank character.
-                        for (iPos = iLocale + pMacX.Locale.Length; iPos < rtbEdit.Text.Length; iPos++)
+                        for (iPos = iLocale + settings.Locale.Length; iPos < rtbEdit.Text.Length; iPos++)
                         {
                             char chr = rtbEdit.Text[iPos];
                             if (chr == '(')
@@ -256,16 +256,16 @@ namespace easyDnc5
                             else
                             if (boInside && pattern.IndexOf(chr) > -1)
                             {
-                                sPcbSerial += chr;
+                                sProgramNumber += chr;
                             }
                             else
                             if (boInside && StringTable.qs(-1832534906).IndexOf(chr) > -1)
                             {
-                                sPcbSerial += char.ToUpper(chr);
+                                sProgramNumber += char.ToUpper(chr);
                             }
-                            if (!boInside && sPcbSerial.Trim().Length > 1)
+                            if (!boInside && sProgramNumber.Trim().Length > 1)
                             {
-                                GetSendControl(sPcbSerial.Trim());
+                                ShowSendControl(sProgramNumber.Trim());
                                 boFound = true;
                                 break;
                             }
@@ -277,7 +277,7 @@ namespace easyDnc5
                         {
                             bool boLineEnd = false;
                             bool boStarted = false;
-                            for (iPos = iLocale + pMacX.Locale.Length + 1; iPos < rtbEdit.Text.Length; iPos++)
+                            for (iPos = iLocale + settings.Locale.Length + 1; iPos < rtbEdit.Text.Length; iPos++)
                             {
                                 char chr = rtbEdit.Text[iPos];
                                 if (!boStarted && chr == 'P')
@@ -296,14 +296,14 @@ namespace easyDnc5
                                     {
                                         boLineEnd = true;
                                     }
-                                    if (boLineEnd && sPcbSerial.Trim().Length > 1)
+                                    if (boLineEnd && sProgramNumber.Trim().Length > 1)
                                     {
-                                        GetSendControl(sPcbSerial.Trim());
+                                        ShowSendControl(sProgramNumber.Trim());
                                         break;
                                     }
                                     if (boStarted)
                                     {
-                                        sPcbSerial += char.ToUpper(chr);
+                                        sProgramNumber += char.ToUpper(chr);
                                     }
                                 }
                             }
@@ -311,38 +311,38 @@ namespace easyDnc5
                     }
                     else
                     {
-                        string txtfilter = string.Empty;
-                        sPcbSerial = GetPcbSerial();
-                        string strFn = pMacX.GetReceiveFolder() + StringTable.qs(-1832534875) + sPcbSerial;
-                        if (pMacX.Theme != string.Empty)
+                        string sMessage = string.Empty;
+                        sProgramNumber = GetProgramNumber();
+                        string strFn = settings.GetReceiveFolder() + StringTable.qs(-1832534875) + sProgramNumber;
+                        if (settings.Theme != string.Empty)
                         {
-                            strFn = strFn + StringTable.qs(-1832534851) + pMacX.Theme;
+                            strFn = strFn + StringTable.qs(-1832534851) + settings.Theme;
                         }
                         strFn = strFn.Replace(StringTable.qs(-1832534859), StringTable.qs(-1832534851));
-                        // An empty serial means no file name can be built, so nothing is saved and
+                        // An empty number means no file name can be built, so nothing is saved and
                         // only a message is reported.
-                        if (sPcbSerial != string.Empty)
+                        if (sProgramNumber != string.Empty)
                         {
                             try
                             {
                                 rtbEdit.SaveFile(strFn, RichTextBoxStreamType.PlainText);
-                                txtfilter = StringTable.qs(-1832534836) + strFn;
+                                sMessage = StringTable.qs(-1832534836) + strFn;
                             }
                             catch
                             {
-                                txtfilter = StringTable.qs(-1832534821) + strFn;
+                                sMessage = StringTable.qs(-1832534821) + strFn;
                             }
                         }
                         else
                         {
-                            txtfilter = StringTable.qs(-1832534806);
+                            sMessage = StringTable.qs(-1832534806);
                         }
                         // The text is cleared even when the save failed, so failed content is not
                         // kept in the editor.
                         rtbEdit.Clear();
                         try
                         {
-                            ((HostForm)this.ParentForm).Log(txtfilter);
+                            ((HostForm)this.ParentForm).Log(sMessage);
                         }
                         catch
                         { }
@@ -351,7 +351,7 @@ namespace easyDnc5
                     lblwait.Text = StringTable.qs(-1832534762);
                     // In frame mode the NAK poll is started again so that the next remote request
                     // can be received.
-                    if (pMacX.Version == 5 && boRemo)
+                    if (settings.Version == 5 && boRemote)
                     {
                         tmrFrame.Enabled = true;
                     }
@@ -361,131 +361,129 @@ namespace easyDnc5
         /// <summary>
         /// dk ye rtb harici parse edilmemis data setleniyor.
         /// </summary>
-        private void GetDkRtb()
+        private void LogEditorText()
         {
             ((HostForm)this.ParentForm).Log(rtbEdit);
         }
-        private void GetSendControl(string RemoData)
+        private void ShowSendControl(string sRequest)
         {
-            GoMyPage = new ctlSend(sReceivePort, sk1, pMacX, RemoData, null);
-            this.ParentForm.Controls.Add(GoMyPage);
-            GoMyPage.Left = 0;
-            GoMyPage.Top = 0;
-            GoMyPage.Size = this.ClientSize;
-            GoMyPage.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
-            GoMyPage.BringToFront();//His page comes to the front
+            sendControl = new ctlSend(sReceivePort, packetSender, settings, sRequest, null);
+            this.ParentForm.Controls.Add(sendControl);
+            sendControl.Left = 0;
+            sendControl.Top = 0;
+            sendControl.Size = this.ClientSize;
+            sendControl.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+            sendControl.BringToFront();//His page comes to the front
         }
         /// <summary>
         /// dk ye rtb harici seriz olarak setleniyor.
         /// </summary>
-        private string GetPcbSerial()
+        private string GetProgramNumber()
         {
-            string bar = StringTable.qs(-1832534752);
+            string sAllowed = StringTable.qs(-1832534752);
             string     line = string.Empty;
-            int iBar = 0;
-            int enableline = 0;
-            int qrserialnumarator = 0;
-            string getSerial = string.Empty;
+            int iLine = 0;
+            int iTag = 0;
+            int iEnd = 0;
+            string sNumber = string.Empty;
             // Only the first five lines are checked for the tag. The value starts 7 characters
             // after the tag's index and runs up to the next ')' or to the end of the line.
-            for (iBar = 0; iBar < 5; iBar++)
+            for (iLine = 0; iLine < 5; iLine++)
             {
-                if (iBar == rtbEdit.Lines.Length)
+                if (iLine == rtbEdit.Lines.Length)
                 {
                     break;
                 }
-                enableline = rtbEdit.Lines[iBar].IndexOf(StringTable.qs(-1832534701));
-                if (enableline > -1)
+                iTag = rtbEdit.Lines[iLine].IndexOf(StringTable.qs(-1832534701));
+                if (iTag > -1)
                 {
-                    line = rtbEdit.Lines[iBar];
-                    enableline += 7;
-                    qrserialnumarator = line.IndexOf(')', enableline);
-                    if (qrserialnumarator < 0)
+                    line = rtbEdit.Lines[iLine];
+                    iTag += 7;
+                    iEnd = line.IndexOf(')', iTag);
+                    if (iEnd < 0)
                     {
-                        qrserialnumarator = line.Length;
+                        iEnd = line.Length;
                     }
-                    line = line.Substring(enableline, qrserialnumarator - enableline);
-                    getSerial = line;
-                    return getSerial;
+                    return line.Substring(iTag, iEnd - iTag);
                 }
             }
-            if (pMacX.Owner.Trim() == string.Empty)
+            if (settings.Owner.Trim() == string.Empty)
             {
-                getSerial = SearchNumExtractEnableLine();
+                sNumber = SearchProgramNumber();
             }
             else
             {
-                // When Owner is set, the serial is the run of allowed characters right after the
+                // When Owner is set, the number is the run of allowed characters right after the
                 // first occurrence of Owner. The Owner text is put in front of it only for this
                 // Label setting.
-                enableline = rtbEdit.Text.IndexOf(pMacX.Owner);
-                if (enableline < 0)
+                iTag = rtbEdit.Text.IndexOf(settings.Owner);
+                if (iTag < 0)
                 {
-                    getSerial = SearchNumExtractEnableLine();
+                    sNumber = SearchProgramNumber();
                 }
                 else
                 {
-                    enableline += pMacX.Owner.Length;
-                    while (enableline < rtbEdit.Text.Length)
+                    iTag += settings.Owner.Length;
+                    while (iTag < rtbEdit.Text.Length)
                     {
-                        if (bar.IndexOf(rtbEdit.Text[enableline]) > -1)
+                        if (sAllowed.IndexOf(rtbEdit.Text[iTag]) > -1)
                         {
-                            line = line + rtbEdit.Text[enableline];
+                            line = line + rtbEdit.Text[iTag];
                         }
                         else
                         {
                             if (line.Trim().Length > 0)
                             {
-                                if (pMacX.Label == StringTable.qs(-1832538085))
+                                if (settings.Label == StringTable.qs(-1832538085))
                                 {
-                                    return pMacX.Owner + line;
+                                    return settings.Owner + line;
                                 }
                                 return line;
                             }
                         }
-                        enableline++;
+                        iTag++;
                     }
                     // Reached when Owner is followed only by allowed characters up to the end of
                     // the text, or by nothing at all. That run is dropped and the general search
                     // is used instead.
-                    getSerial = SearchNumExtractEnableLine();
+                    sNumber = SearchProgramNumber();
                 }
             }
-            return getSerial;
+            return sNumber;
         }
-        private string SearchNumExtractEnableLine()
+        private string SearchProgramNumber()
         {
-            string barcode = string.Empty;
-            bool ibarcodeSearchBar = false;
-            string strfiltre = StringTable.qs(-1832534682);
-            int iBar2 = 0;
-            if (pMacX.Prefix == StringTable.qs(-1832538085))
+            string sNumber = string.Empty;
+            bool boInParentheses = false;
+            string sAllowed = StringTable.qs(-1832534682);
+            int iPos = 0;
+            if (settings.Prefix == StringTable.qs(-1832538085))
             {
-                strfiltre += StringTable.qs(-1832534667);
+                sAllowed += StringTable.qs(-1832534667);
             }
             // Allowed characters outside parentheses are collected. The first disallowed character
             // after at least two collected ones ends the search. Anything inside parentheses is
             // skipped, and text that ends without such a stop returns empty.
-            for (iBar2 = 0; iBar2 < rtbEdit.Text.Length; iBar2++)
+            for (iPos = 0; iPos < rtbEdit.Text.Length; iPos++)
             {
-                if (rtbEdit.Text[iBar2] == '(')
+                if (rtbEdit.Text[iPos] == '(')
                 {
-                    ibarcodeSearchBar = true;
+                    boInParentheses = true;
                 }
                 else
-                if (rtbEdit.Text[iBar2] == ')')
+                if (rtbEdit.Text[iPos] == ')')
                 {
-                    ibarcodeSearchBar = false;
+                    boInParentheses = false;
                 }
                 else
-                if (!ibarcodeSearchBar && strfiltre.IndexOf(rtbEdit.Text[iBar2]) > -1)
+                if (!boInParentheses && sAllowed.IndexOf(rtbEdit.Text[iPos]) > -1)
                 {
-                    barcode = barcode + rtbEdit.Text[iBar2];
+                    sNumber = sNumber + rtbEdit.Text[iPos];
                 }
                 else
-                if (barcode.Trim().Length > 1)
+                if (sNumber.Trim().Length > 1)
                 {
-                    return barcode;
+                    return sNumber;
                 }
             }
             return string.Empty;
@@ -493,64 +491,64 @@ namespace easyDnc5
         /// <summary>
         /// tasimak paneli hareket ettirmek için gerekli setleme ve diğer
         /// </summary>
-        private void DpBtnTp_MouseDown(object sender, MouseEventArgs e)
+        private void pnlLog_MouseDown(object sender, MouseEventArgs e)
         {
-            Point mousePosition = pnlF.PointToClient(Control.MousePosition);
+            Point mousePosition = pnlLog.PointToClient(Control.MousePosition);
             // Dragging starts only from the panel's top 25 pixels, which act as its title strip.
-            // iMox keeps the grab offset so the panel does not jump under the cursor.
+            // iDragOffset keeps the grab offset so the panel does not jump under the cursor.
             if (mousePosition.Y > 25)
             {
                 return;
             }
-            iMox = PointToClient(Control.MousePosition).X - pnlF.Left;
-            boMool = true;
+            iDragOffset = PointToClient(Control.MousePosition).X - pnlLog.Left;
+            boDragging = true;
         }
 
         /// <summary>
         /// losma olayı
-        /// asagidaki boMool true gelen kodun hareketi bitirir
+        /// asagidaki boDragging true gelen kodun hareketi bitirir
         /// </summary>
-        private void DpBtnTp_MouseUp_1(object sender, MouseEventArgs e)
+        private void pnlLog_MouseUp(object sender, MouseEventArgs e)
         {
-            boMool = false;
+            boDragging = false;
         }
 
         /// <summary>
-        /// boMool hareket(sadece)
+        /// boDragging hareket(sadece)
         /// mouse gönderilen tasima panelini ilgilendiriyor
         /// </summary>
-        private void DpBtnTp_MouseMove_1(object sender, MouseEventArgs e)
+        private void pnlLog_MouseMove(object sender, MouseEventArgs e)
         {
-            if (boMool)
+            if (boDragging)
             {
-                pnlF.Top = PointToClient(Control.MousePosition).Y;
-                pnlF.Left = PointToClient(Control.MousePosition).X - iMox;
+                pnlLog.Top = PointToClient(Control.MousePosition).Y;
+                pnlLog.Left = PointToClient(Control.MousePosition).X - iDragOffset;
             }
         }
         /// <summary>
         /// pencere kapatma olayı
         /// </summary>
-        private void DpBtnClose_Click(object sender, EventArgs e)
+        private void btnLogClose_Click(object sender, EventArgs e)
         {
-            pnlF.Visible = false;
+            pnlLog.Visible = false;
         }
 
         /// <summary>
         /// pencere açma olayı
         /// </summary>
-        private void lblID_Click(object sender, EventArgs e)
+        private void lblShowLog_Click(object sender, EventArgs e)
         {
-            txtAyar.Text = ((HostForm)this.ParentForm).GetLog();
-            pnlF.Top = 50;
-            pnlF.Left = 50;
-            pnlF.Visible = true;
-            pnlF.BringToFront();
+            txtLog.Text = ((HostForm)this.ParentForm).GetLog();
+            pnlLog.Top = 50;
+            pnlLog.Left = 50;
+            pnlLog.Visible = true;
+            pnlLog.BringToFront();
         }
 
         /// <summary>
         /// flag temizlemek için gerekli olay
         /// </summary>
-        private void lblFC_Click(object sender, EventArgs e)
+        private void lblClearLog_Click(object sender, EventArgs e)
         {
             try
             {
@@ -558,11 +556,11 @@ namespace easyDnc5
             }
             catch
             { }
-            txtAyar.Clear();
+            txtLog.Clear();
         }
-        private void btnB1_Click(object sender, EventArgs e)
+        private void lblStat_Click(object sender, EventArgs e)
         {
-            GetDkRtb();
+            LogEditorText();
         }
         #endregion
 
@@ -580,7 +578,7 @@ namespace easyDnc5
             {
                 return;
             }
-            if (pMacX.Version == 5)
+            if (settings.Version == 5)
             {
                 // Every incoming read resets the tick counter, so tmrFrame_Tick only counts
                 // seconds of silence.
@@ -653,14 +651,14 @@ namespace easyDnc5
             }
             if (rtbEdit.Focused)
             {
-                txttest.Focus();
+                txtPath.Focus();
             }
             // The first data of a transfer starts the idle timer and hides the hint panel. Later
             // reads only reset iCTimeOut, which keeps the timer from finishing while data keeps
             // arriving.
             if (!tmrTimer.Enabled)
             {
-                ayarlarYazi.Visible = false;
+                pnlHint.Visible = false;
                 strTxt = strTxt.Replace(chrAckLF.ToString(), "\r\n");
 
                 tmrTimer.Enabled = true;
@@ -727,13 +725,13 @@ namespace easyDnc5
         {
             rtbEdit.Clear();
         }
-        private void btnClose1_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
-            AppSettings.ParentForm.CloseMachine(pMacX.GetPortName());
+            AppSettings.ParentForm.CloseMachine(settings.GetPortName());
         }
-        private void btnResizeAyarSil_Click(object sender, EventArgs e)
+        private void btnHintClose_Click(object sender, EventArgs e)
         {
-            ayarlarYazi.Visible = false;
+            pnlHint.Visible = false;
         }
 
         /// <summary>
@@ -744,7 +742,7 @@ namespace easyDnc5
         private void tmrFrame_Tick(object sender, EventArgs e)
         {
             // In debug mode no NAK polling or frame timeout happens.
-            if (pMacX.IsDebug)
+            if (settings.IsDebug)
             {
                 return;
             }
@@ -770,14 +768,14 @@ namespace easyDnc5
 
         /// <summary>
         /// txt için boyut ayarlayıcı.
-        /// panel(pnlS3) boyutlama veya ayarlaması için gereklidir.
-        /// true iken pnlS3 gizlenir
+        /// panel(pnlSize) boyutlama veya ayarlaması için gereklidir.
+        /// true iken pnlSize gizlenir
         /// </summary>
         private void btnOpenSizeSetting_Click(object sender, EventArgs e)
         {
-            if (pnlS3.Visible)
+            if (pnlSize.Visible)
             {
-                pnlS3.Visible = false;
+                pnlSize.Visible = false;
             }
             else
             {
@@ -791,39 +789,39 @@ namespace easyDnc5
                 {
                     trkSize.Value = trkSize.Minimum + 2;
                 }
-                pnlS3.Visible = true;
+                pnlSize.Visible = true;
             }
         }
-        private void btnSizeSettingClear_Click(object sender, EventArgs e)
+        private void btnSizeApply_Click(object sender, EventArgs e)
         {
             // The preview box's font becomes the editor font and its size is stored as the saved
             // theme size that the constructor uses.
-            rtbEdit.Font = txtD.Font;
+            rtbEdit.Font = txtSizePreview.Font;
             AppSettings.ThemeLevel = (int)rtbEdit.Font.Size;
             AppSettings.SaveLayoutSettings();
-            pnlS3.Visible = false;
+            pnlSize.Visible = false;
         }
         private void trkSize_ValueChanged(object sender, EventArgs e)
         {
-            txtD.Font = new Font(rtbEdit.Font.Name, trkSize.Value);
+            txtSizePreview.Font = new Font(rtbEdit.Font.Name, trkSize.Value);
         }
         #endregion
         #region design
         ///Normal Dispose Override.
         protected override void Dispose(bool disposing)
         {
-            if (disposing && cs != null)
+            if (disposing && components != null)
             {
-                cs.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
         ///codes burada üretiliyor.
         private void InitializeComponent()
         {
-            cs = new Container();
+            components = new Container();
             rtbEdit = new RichTextBox();
-            ctxContextMenu = new ContextMenuStrip(cs);
+            ctxContextMenu = new ContextMenuStrip(components);
             miCut = new ToolStripMenuItem();
             miCopy = new ToolStripMenuItem();
             miPaste = new ToolStripMenuItem();
@@ -831,43 +829,43 @@ namespace easyDnc5
             miSelectAll = new ToolStripMenuItem();
             menuSep1 = new ToolStripSeparator();
             miClear = new ToolStripMenuItem();
-            txttest = new TextBox();
-            lblPCB = new Label();
+            txtPath = new TextBox();
+            lblShowLog = new Label();
             pnlWaitPanel = new Panel();
             picCheck = new PictureBox();
             lblwait = new Label();
-            tmrTimer = new Timer(cs);
-            pnlF = new Panel();
-            lbldiagnos = new Label();
-            txtAyar = new TextBox();
-            ayarlarKapat = new Button();
-            pnlz2 = new Panel();
-            ZdraftImg = new PictureBox();
-            lblC = new Label();
-            lblD = new Label();
-            btnClose1 = new Button();
+            tmrTimer = new Timer(components);
+            pnlLog = new Panel();
+            lblClearLog = new Label();
+            txtLog = new TextBox();
+            btnLogClose = new Button();
+            pnlSide = new Panel();
+            picMode = new PictureBox();
+            lblInfo = new Label();
+            lblTitle = new Label();
+            btnClose = new Button();
             btnClear = new Button();
             lblStat = new Label();
-            btnS1 = new Button();
-            ayarlarYazi = new Panel();
-            stErmsg2 = new PictureBox();
+            btnSave = new Button();
+            pnlHint = new Panel();
+            picHint = new PictureBox();
             lblResize = new Label();
-            btnResizeAyarSil = new Button();
-            tmrFrame = new Timer(cs);
-            pnlS3 = new Panel();
-            btnSizeSettingClear = new Button();
+            btnHintClose = new Button();
+            tmrFrame = new Timer(components);
+            pnlSize = new Panel();
+            btnSizeApply = new Button();
             trkSize = new TrackBar();
-            txtD = new TextBox();
+            txtSizePreview = new TextBox();
             btnOpenSizeSetting = new Button();
             ctxContextMenu.SuspendLayout();
             pnlWaitPanel.SuspendLayout();
             ((ISupportInitialize)(picCheck)).BeginInit();
-            pnlF.SuspendLayout();
-            pnlz2.SuspendLayout();
-            ((ISupportInitialize)(ZdraftImg)).BeginInit();
-            ayarlarYazi.SuspendLayout();
-            ((ISupportInitialize)(stErmsg2)).BeginInit();
-            pnlS3.SuspendLayout();
+            pnlLog.SuspendLayout();
+            pnlSide.SuspendLayout();
+            ((ISupportInitialize)(picMode)).BeginInit();
+            pnlHint.SuspendLayout();
+            ((ISupportInitialize)(picHint)).BeginInit();
+            pnlSize.SuspendLayout();
             ((ISupportInitialize)(trkSize)).BeginInit();
             SuspendLayout();
             // 
@@ -951,37 +949,37 @@ namespace easyDnc5
             miClear.Text = StringTable.qs(-1832534397);
             miClear.Click += new EventHandler(miClear_Click);
             // 
-            // txttest
+            // txtPath
             // 
-            txttest.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left)
+            txtPath.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left)
                         | AnchorStyles.Right)));
-            txttest.BackColor = Color.White;
-            txttest.BorderStyle = BorderStyle.FixedSingle;
-            txttest.ForeColor = Color.Black;
-            txttest.Location = new Point(115, 3);
-            txttest.Name = StringTable.qs(-1832536438);
-            txttest.ReadOnly = true;
-            txttest.Size = new Size(797, 20);
-            txttest.TabIndex = 34;
+            txtPath.BackColor = Color.White;
+            txtPath.BorderStyle = BorderStyle.FixedSingle;
+            txtPath.ForeColor = Color.Black;
+            txtPath.Location = new Point(115, 3);
+            txtPath.Name = StringTable.qs(-1832536438);
+            txtPath.ReadOnly = true;
+            txtPath.Size = new Size(797, 20);
+            txtPath.TabIndex = 34;
             // 
-            // lblPCB
+            // lblShowLog
             // 
-            lblPCB.AutoSize = true;
-            lblPCB.Cursor = Cursors.Hand;
-            lblPCB.Font = new Font(StringTable.qs(-1832536967), 9f, FontStyle.Underline, GraphicsUnit.Point, ((0)));
-            lblPCB.ForeColor = Color.Blue;
-            lblPCB.Location = new Point(28, 0);
-            lblPCB.Name = StringTable.qs(-1832534378);
-            lblPCB.Size = new Size(65, 15);
-            lblPCB.TabIndex = 32;
-            lblPCB.Text = StringTable.qs(-1832534363);
-            lblPCB.Click += new EventHandler(lblID_Click);
+            lblShowLog.AutoSize = true;
+            lblShowLog.Cursor = Cursors.Hand;
+            lblShowLog.Font = new Font(StringTable.qs(-1832536967), 9f, FontStyle.Underline, GraphicsUnit.Point, ((0)));
+            lblShowLog.ForeColor = Color.Blue;
+            lblShowLog.Location = new Point(28, 0);
+            lblShowLog.Name = StringTable.qs(-1832534378);
+            lblShowLog.Size = new Size(65, 15);
+            lblShowLog.TabIndex = 32;
+            lblShowLog.Text = StringTable.qs(-1832534363);
+            lblShowLog.Click += new EventHandler(lblShowLog_Click);
             // 
             // pnlWaitPanel
             // 
             pnlWaitPanel.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
             pnlWaitPanel.BackColor = Color.White;
-            pnlWaitPanel.Controls.Add(lblPCB);
+            pnlWaitPanel.Controls.Add(lblShowLog);
             pnlWaitPanel.Controls.Add(picCheck);
             pnlWaitPanel.Controls.Add(lblwait);
             pnlWaitPanel.Location = new Point(1, 441);
@@ -1015,120 +1013,120 @@ namespace easyDnc5
             tmrTimer.Interval = 1000;
             tmrTimer.Tick += new EventHandler(tmrTimer_Tick);
             // 
-            // pnlF
+            // pnlLog
             // 
-            pnlF.BackColor = Color.SteelBlue;
-            pnlF.Controls.Add(lbldiagnos);
-            pnlF.Controls.Add(txtAyar);
-            pnlF.Controls.Add(ayarlarKapat);
-            pnlF.Location = new Point(120, 38);
-            pnlF.Name = StringTable.qs(-1832534293);
-            pnlF.Size = new Size(435, 268);
-            pnlF.TabIndex = 41;
-            pnlF.Visible = false;
-            pnlF.MouseDown += new MouseEventHandler(DpBtnTp_MouseDown);
-            pnlF.MouseMove += new MouseEventHandler(DpBtnTp_MouseMove_1);
-            pnlF.MouseUp += new MouseEventHandler(DpBtnTp_MouseUp_1);
+            pnlLog.BackColor = Color.SteelBlue;
+            pnlLog.Controls.Add(lblClearLog);
+            pnlLog.Controls.Add(txtLog);
+            pnlLog.Controls.Add(btnLogClose);
+            pnlLog.Location = new Point(120, 38);
+            pnlLog.Name = StringTable.qs(-1832534293);
+            pnlLog.Size = new Size(435, 268);
+            pnlLog.TabIndex = 41;
+            pnlLog.Visible = false;
+            pnlLog.MouseDown += new MouseEventHandler(pnlLog_MouseDown);
+            pnlLog.MouseMove += new MouseEventHandler(pnlLog_MouseMove);
+            pnlLog.MouseUp += new MouseEventHandler(pnlLog_MouseUp);
             // 
-            // lbldiagnos
+            // lblClearLog
             // 
-            lbldiagnos.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
-            lbldiagnos.AutoSize = true;
-            lbldiagnos.BackColor = Color.White;
-            lbldiagnos.Cursor = Cursors.Hand;
-            lbldiagnos.Font = new Font(StringTable.qs(-1832536967), 9f, FontStyle.Underline, GraphicsUnit.Point, ((0)));
-            lbldiagnos.ForeColor = Color.Blue;
-            lbldiagnos.Location = new Point(355, 241);
-            lbldiagnos.Name = StringTable.qs(-1832534278);
-            lbldiagnos.Size = new Size(60, 15);
-            lbldiagnos.TabIndex = 2;
-            lbldiagnos.Text = StringTable.qs(-1832534264);
-            lbldiagnos.Click += new EventHandler(lblFC_Click);
+            lblClearLog.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
+            lblClearLog.AutoSize = true;
+            lblClearLog.BackColor = Color.White;
+            lblClearLog.Cursor = Cursors.Hand;
+            lblClearLog.Font = new Font(StringTable.qs(-1832536967), 9f, FontStyle.Underline, GraphicsUnit.Point, ((0)));
+            lblClearLog.ForeColor = Color.Blue;
+            lblClearLog.Location = new Point(355, 241);
+            lblClearLog.Name = StringTable.qs(-1832534278);
+            lblClearLog.Size = new Size(60, 15);
+            lblClearLog.TabIndex = 2;
+            lblClearLog.Text = StringTable.qs(-1832534264);
+            lblClearLog.Click += new EventHandler(lblClearLog_Click);
             // 
-            // txtAyar
+            // txtLog
             // 
-            txtAyar.Location = new Point(3, 23);
-            txtAyar.Multiline = true;
-            txtAyar.Name = StringTable.qs(-1832534248);
-            txtAyar.Size = new Size(429, 242);
-            txtAyar.TabIndex = 0;
-            txtAyar.WordWrap = false;
+            txtLog.Location = new Point(3, 23);
+            txtLog.Multiline = true;
+            txtLog.Name = StringTable.qs(-1832534248);
+            txtLog.Size = new Size(429, 242);
+            txtLog.TabIndex = 0;
+            txtLog.WordWrap = false;
             // 
-            // ayarlarKapat
+            // btnLogClose
             // 
-            ayarlarKapat.BackColor = Color.SteelBlue;
-            ayarlarKapat.FlatStyle = FlatStyle.Flat;
-            ayarlarKapat.ForeColor = Color.White;
-            ayarlarKapat.Location = new Point(400, -3);
-            ayarlarKapat.Name = StringTable.qs(-1832534233);
-            ayarlarKapat.Size = new Size(32, 20);
-            ayarlarKapat.TabIndex = 1;
-            ayarlarKapat.Text = StringTable.qs(-1832534219);
-            ayarlarKapat.TextAlign = ContentAlignment.BottomCenter;
-            ayarlarKapat.UseVisualStyleBackColor = false;
-            ayarlarKapat.Click += new EventHandler(DpBtnClose_Click);
+            btnLogClose.BackColor = Color.SteelBlue;
+            btnLogClose.FlatStyle = FlatStyle.Flat;
+            btnLogClose.ForeColor = Color.White;
+            btnLogClose.Location = new Point(400, -3);
+            btnLogClose.Name = StringTable.qs(-1832534233);
+            btnLogClose.Size = new Size(32, 20);
+            btnLogClose.TabIndex = 1;
+            btnLogClose.Text = StringTable.qs(-1832534219);
+            btnLogClose.TextAlign = ContentAlignment.BottomCenter;
+            btnLogClose.UseVisualStyleBackColor = false;
+            btnLogClose.Click += new EventHandler(btnLogClose_Click);
             // 
-            // pnlz2
+            // pnlSide
             // 
-            pnlz2.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) 
+            pnlSide.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) 
                         | AnchorStyles.Left)));
-            pnlz2.BackColor = Color.White;
-            pnlz2.BackgroundImageLayout = ImageLayout.None;
-            pnlz2.Controls.Add(ZdraftImg);
-            pnlz2.Controls.Add(lblC);
-            pnlz2.Controls.Add(lblD);
-            pnlz2.Location = new Point(2, 2);
-            pnlz2.Name = StringTable.qs(-1832537291);
-            pnlz2.Size = new Size(111, 490);
-            pnlz2.TabIndex = 33;
+            pnlSide.BackColor = Color.White;
+            pnlSide.BackgroundImageLayout = ImageLayout.None;
+            pnlSide.Controls.Add(picMode);
+            pnlSide.Controls.Add(lblInfo);
+            pnlSide.Controls.Add(lblTitle);
+            pnlSide.Location = new Point(2, 2);
+            pnlSide.Name = StringTable.qs(-1832537291);
+            pnlSide.Size = new Size(111, 490);
+            pnlSide.TabIndex = 33;
             // 
-            // ZdraftImg
+            // picMode
             // 
-            ZdraftImg.Image = ImageResources.pq();
-            ZdraftImg.Location = new Point(9, 22);
-            ZdraftImg.Name = StringTable.qs(-1832534195);
-            ZdraftImg.Size = new Size(86, 42);
-            ZdraftImg.SizeMode = PictureBoxSizeMode.AutoSize;
-            ZdraftImg.TabIndex = 30;
-            ZdraftImg.TabStop = false;
+            picMode.Image = ImageResources.pq();
+            picMode.Location = new Point(9, 22);
+            picMode.Name = StringTable.qs(-1832534195);
+            picMode.Size = new Size(86, 42);
+            picMode.SizeMode = PictureBoxSizeMode.AutoSize;
+            picMode.TabIndex = 30;
+            picMode.TabStop = false;
             // 
-            // lblC
+            // lblInfo
             // 
-            lblC.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) 
+            lblInfo.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) 
                         | AnchorStyles.Left)));
-            lblC.BackColor = Color.Transparent;
-            lblC.ImageAlign = ContentAlignment.TopLeft;
-            lblC.Location = new Point(5, 71);
-            lblC.Margin = new Padding(0);
-            lblC.Name = StringTable.qs(-1832537168);
-            lblC.Size = new Size(101, 355);
-            lblC.TabIndex = 28;
-            lblC.Text = StringTable.qs(-1832534178);
+            lblInfo.BackColor = Color.Transparent;
+            lblInfo.ImageAlign = ContentAlignment.TopLeft;
+            lblInfo.Location = new Point(5, 71);
+            lblInfo.Margin = new Padding(0);
+            lblInfo.Name = StringTable.qs(-1832537168);
+            lblInfo.Size = new Size(101, 355);
+            lblInfo.TabIndex = 28;
+            lblInfo.Text = StringTable.qs(-1832534178);
             // 
-            // lblD
+            // lblTitle
             // 
-            lblD.Font = new Font(StringTable.qs(-1832536967), 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((0)));
-            lblD.ForeColor = Color.Gray;
-            lblD.Location = new Point(2, 1);
-            lblD.Name = StringTable.qs(-1832534189);
-            lblD.Size = new Size(109, 23);
-            lblD.TabIndex = 45;
-            lblD.Text = StringTable.qs(-1832534171);
-            lblD.TextAlign = ContentAlignment.MiddleCenter;
+            lblTitle.Font = new Font(StringTable.qs(-1832536967), 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((0)));
+            lblTitle.ForeColor = Color.Gray;
+            lblTitle.Location = new Point(2, 1);
+            lblTitle.Name = StringTable.qs(-1832534189);
+            lblTitle.Size = new Size(109, 23);
+            lblTitle.TabIndex = 45;
+            lblTitle.Text = StringTable.qs(-1832534171);
+            lblTitle.TextAlign = ContentAlignment.MiddleCenter;
             // 
-            // btnClose1
+            // btnClose
             // 
-            btnClose1.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-            btnClose1.BackColor = Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(0)))));
-            btnClose1.Font = new Font(StringTable.qs(-1832536967), 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((0)));
-            btnClose1.ForeColor = Color.White;
-            btnClose1.Location = new Point(935, 2);
-            btnClose1.Name = StringTable.qs(-1832534153);
-            btnClose1.Size = new Size(44, 23);
-            btnClose1.TabIndex = 51;
-            btnClose1.Text = StringTable.qs(-1832534219);
-            btnClose1.UseVisualStyleBackColor = false;
-            btnClose1.Click += new EventHandler(btnClose1_Click);
+            btnClose.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+            btnClose.BackColor = Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(0)))));
+            btnClose.Font = new Font(StringTable.qs(-1832536967), 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((0)));
+            btnClose.ForeColor = Color.White;
+            btnClose.Location = new Point(935, 2);
+            btnClose.Name = StringTable.qs(-1832534153);
+            btnClose.Size = new Size(44, 23);
+            btnClose.TabIndex = 51;
+            btnClose.Text = StringTable.qs(-1832534219);
+            btnClose.UseVisualStyleBackColor = false;
+            btnClose.Click += new EventHandler(btnClose_Click);
             // 
             // btnClear
             // 
@@ -1156,41 +1154,41 @@ namespace easyDnc5
             lblStat.Size = new Size(20, 20);
             lblStat.TabIndex = 43;
             lblStat.TextAlign = ContentAlignment.MiddleCenter;
-            lblStat.Click += new EventHandler(btnB1_Click);
+            lblStat.Click += new EventHandler(lblStat_Click);
             // 
-            // btnS1
+            // btnSave
             // 
-            btnS1.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-            btnS1.BackColor = Color.White;
-            btnS1.Image = ImageResources.pl();
-            btnS1.Location = new Point(935, 124);
-            btnS1.Name = StringTable.qs(-1832534103);
-            btnS1.Size = new Size(45, 45);
-            btnS1.TabIndex = 32;
-            btnS1.UseVisualStyleBackColor = false;
-            btnS1.Click += new EventHandler(btnS1_Click);
+            btnSave.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+            btnSave.BackColor = Color.White;
+            btnSave.Image = ImageResources.pl();
+            btnSave.Location = new Point(935, 124);
+            btnSave.Name = StringTable.qs(-1832534103);
+            btnSave.Size = new Size(45, 45);
+            btnSave.TabIndex = 32;
+            btnSave.UseVisualStyleBackColor = false;
+            btnSave.Click += new EventHandler(btnSave_Click);
             // 
-            // ayarlarYazi
+            // pnlHint
             // 
-            ayarlarYazi.BackColor = Color.White;
-            ayarlarYazi.BorderStyle = BorderStyle.FixedSingle;
-            ayarlarYazi.Controls.Add(stErmsg2);
-            ayarlarYazi.Controls.Add(lblResize);
-            ayarlarYazi.Controls.Add(btnResizeAyarSil);
-            ayarlarYazi.Location = new Point(123, 14);
-            ayarlarYazi.Name = StringTable.qs(-1832534089);
-            ayarlarYazi.Size = new Size(303, 114);
-            ayarlarYazi.TabIndex = 52;
-            ayarlarYazi.Visible = false;
+            pnlHint.BackColor = Color.White;
+            pnlHint.BorderStyle = BorderStyle.FixedSingle;
+            pnlHint.Controls.Add(picHint);
+            pnlHint.Controls.Add(lblResize);
+            pnlHint.Controls.Add(btnHintClose);
+            pnlHint.Location = new Point(123, 14);
+            pnlHint.Name = StringTable.qs(-1832534089);
+            pnlHint.Size = new Size(303, 114);
+            pnlHint.TabIndex = 52;
+            pnlHint.Visible = false;
             // 
-            // stErmsg2
+            // picHint
             // 
-            stErmsg2.Image = ImageResources.ou();
-            stErmsg2.Location = new Point(12, 33);
-            stErmsg2.Name = StringTable.qs(-1832537273);
-            stErmsg2.Size = new Size(56, 52);
-            stErmsg2.TabIndex = 3;
-            stErmsg2.TabStop = false;
+            picHint.Image = ImageResources.ou();
+            picHint.Location = new Point(12, 33);
+            picHint.Name = StringTable.qs(-1832537273);
+            picHint.Size = new Size(56, 52);
+            picHint.TabIndex = 3;
+            picHint.TabStop = false;
             // 
             // lblResize
             // 
@@ -1201,44 +1199,44 @@ namespace easyDnc5
             lblResize.TabIndex = 1;
             lblResize.Text = StringTable.qs(-1832534073);
             // 
-            // btnResizeAyarSil
+            // btnHintClose
             // 
-            btnResizeAyarSil.FlatStyle = FlatStyle.Flat;
-            btnResizeAyarSil.Location = new Point(266, -1);
-            btnResizeAyarSil.Name = StringTable.qs(-1832536045);
-            btnResizeAyarSil.Size = new Size(32, 19);
-            btnResizeAyarSil.TabIndex = 0;
-            btnResizeAyarSil.Text = StringTable.qs(-1832534219);
-            btnResizeAyarSil.UseVisualStyleBackColor = true;
-            btnResizeAyarSil.Click += new EventHandler(btnResizeAyarSil_Click);
+            btnHintClose.FlatStyle = FlatStyle.Flat;
+            btnHintClose.Location = new Point(266, -1);
+            btnHintClose.Name = StringTable.qs(-1832536045);
+            btnHintClose.Size = new Size(32, 19);
+            btnHintClose.TabIndex = 0;
+            btnHintClose.Text = StringTable.qs(-1832534219);
+            btnHintClose.UseVisualStyleBackColor = true;
+            btnHintClose.Click += new EventHandler(btnHintClose_Click);
             // 
             // tmrFrame
             // 
             tmrFrame.Interval = 1000;
             tmrFrame.Tick += new EventHandler(tmrFrame_Tick);
             // 
-            // pnlS3
+            // pnlSize
             // 
-            pnlS3.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-            pnlS3.BorderStyle = BorderStyle.FixedSingle;
-            pnlS3.Controls.Add(btnSizeSettingClear);
-            pnlS3.Controls.Add(trkSize);
-            pnlS3.Controls.Add(txtD);
-            pnlS3.Location = new Point(683, 124);
-            pnlS3.Name = StringTable.qs(-1832536402);
-            pnlS3.Size = new Size(245, 126);
-            pnlS3.TabIndex = 62;
-            pnlS3.Visible = false;
+            pnlSize.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+            pnlSize.BorderStyle = BorderStyle.FixedSingle;
+            pnlSize.Controls.Add(btnSizeApply);
+            pnlSize.Controls.Add(trkSize);
+            pnlSize.Controls.Add(txtSizePreview);
+            pnlSize.Location = new Point(683, 124);
+            pnlSize.Name = StringTable.qs(-1832536402);
+            pnlSize.Size = new Size(245, 126);
+            pnlSize.TabIndex = 62;
+            pnlSize.Visible = false;
             // 
-            // btnSizeSettingClear
+            // btnSizeApply
             // 
-            btnSizeSettingClear.Location = new Point(195, 72);
-            btnSizeSettingClear.Name = StringTable.qs(-1832536388);
-            btnSizeSettingClear.Size = new Size(45, 45);
-            btnSizeSettingClear.TabIndex = 2;
-            btnSizeSettingClear.Text = StringTable.qs(-1832536871);
-            btnSizeSettingClear.UseVisualStyleBackColor = true;
-            btnSizeSettingClear.Click += new EventHandler(btnSizeSettingClear_Click);
+            btnSizeApply.Location = new Point(195, 72);
+            btnSizeApply.Name = StringTable.qs(-1832536388);
+            btnSizeApply.Size = new Size(45, 45);
+            btnSizeApply.TabIndex = 2;
+            btnSizeApply.Text = StringTable.qs(-1832536871);
+            btnSizeApply.UseVisualStyleBackColor = true;
+            btnSizeApply.Click += new EventHandler(btnSizeApply_Click);
             // 
             // trkSize
             // 
@@ -1255,16 +1253,16 @@ namespace easyDnc5
             trkSize.Value = 8;
             trkSize.ValueChanged += new EventHandler(trkSize_ValueChanged);
             // 
-            // txtD
+            // txtSizePreview
             // 
-            txtD.BackColor = Color.White;
-            txtD.Location = new Point(2, 2);
-            txtD.Multiline = true;
-            txtD.Name = StringTable.qs(-1832536364);
-            txtD.Size = new Size(238, 67);
-            txtD.TabIndex = 0;
-            txtD.Text = StringTable.qs(-1832536352);
-            txtD.WordWrap = false;
+            txtSizePreview.BackColor = Color.White;
+            txtSizePreview.Location = new Point(2, 2);
+            txtSizePreview.Multiline = true;
+            txtSizePreview.Name = StringTable.qs(-1832536364);
+            txtSizePreview.Size = new Size(238, 67);
+            txtSizePreview.TabIndex = 0;
+            txtSizePreview.Text = StringTable.qs(-1832536352);
+            txtSizePreview.WordWrap = false;
             // 
             // btnOpenSizeSetting
             // 
@@ -1282,16 +1280,16 @@ namespace easyDnc5
             // 
             AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;
-            Controls.Add(pnlS3);
-            Controls.Add(ayarlarYazi);
-            Controls.Add(btnClose1);
+            Controls.Add(pnlSize);
+            Controls.Add(pnlHint);
+            Controls.Add(btnClose);
             Controls.Add(lblStat);
-            Controls.Add(pnlF);
+            Controls.Add(pnlLog);
             Controls.Add(pnlWaitPanel);
-            Controls.Add(txttest);
+            Controls.Add(txtPath);
             Controls.Add(rtbEdit);
-            Controls.Add(pnlz2);
-            Controls.Add(btnS1);
+            Controls.Add(pnlSide);
+            Controls.Add(btnSave);
             Controls.Add(btnOpenSizeSetting);
             Controls.Add(btnClear);
             Name = StringTable.qs(-1832535987);
@@ -1301,15 +1299,15 @@ namespace easyDnc5
             pnlWaitPanel.ResumeLayout(false);
             pnlWaitPanel.PerformLayout();
             ((ISupportInitialize)(picCheck)).EndInit();
-            pnlF.ResumeLayout(false);
-            pnlF.PerformLayout();
-            pnlz2.ResumeLayout(false);
-            pnlz2.PerformLayout();
-            ((ISupportInitialize)(ZdraftImg)).EndInit();
-            ayarlarYazi.ResumeLayout(false);
-            ((ISupportInitialize)(stErmsg2)).EndInit();
-            pnlS3.ResumeLayout(false);
-            pnlS3.PerformLayout();
+            pnlLog.ResumeLayout(false);
+            pnlLog.PerformLayout();
+            pnlSide.ResumeLayout(false);
+            pnlSide.PerformLayout();
+            ((ISupportInitialize)(picMode)).EndInit();
+            pnlHint.ResumeLayout(false);
+            ((ISupportInitialize)(picHint)).EndInit();
+            pnlSize.ResumeLayout(false);
+            pnlSize.PerformLayout();
             ((ISupportInitialize)(trkSize)).EndInit();
             ResumeLayout(false);
             PerformLayout();

@@ -16,21 +16,21 @@ namespace easyDnc5
     {
         #region variables
         private SerialPort sSendPort = null;
-        private PacketSender sk1 = null;
-        private SerialSettingsPanel pMacX = null;
+        private PacketSender packetSender = null;
+        private SerialSettingsPanel settings = null;
         private string sRequest = string.Empty;
         private Thread tSend = null;
         private Label lblTitle;
         private RichTextBox rtbSend;
-        private IContainer cs = null;
+        private IContainer components = null;
         #endregion
         #region constructor
-        public ctlSend(SerialPort sPort, PacketSender sk1, SerialSettingsPanel ctl, string sRequest, string sFileName)
+        public ctlSend(SerialPort sPort, PacketSender packetSender, SerialSettingsPanel settings, string sRequest, string sFileName)
         {
             InitializeComponent();
             this.sSendPort = sPort;
-            this.sk1 = sk1;
-            this.pMacX = ctl;
+            this.packetSender = packetSender;
+            this.settings = settings;
             this.sRequest = sRequest;
         }
         #endregion
@@ -41,7 +41,7 @@ namespace easyDnc5
             string sFile = FindProgram();
             if (sFile == string.Empty)
             {
-                BeginInvoke(new Action<string>(Finish), "No program " + sRequest + " in " + pMacX.GetSendFolder());
+                BeginInvoke(new Action<string>(Finish), "No program " + sRequest + " in " + settings.GetSendFolder());
                 return;
             }
             tSend = new Thread(() => SendFile(sFile));
@@ -57,7 +57,7 @@ namespace easyDnc5
         {
             try
             {
-                foreach (string sFile in Directory.GetFiles(pMacX.GetSendFolder()))
+                foreach (string sFile in Directory.GetFiles(settings.GetSendFolder()))
                 {
                     if (string.Equals(Path.GetFileNameWithoutExtension(sFile), sRequest, StringComparison.OrdinalIgnoreCase))
                     {
@@ -77,7 +77,7 @@ namespace easyDnc5
             {
                 foreach (string line in File.ReadAllLines(sFile))
                 {
-                    sk1.SendLine(line);
+                    packetSender.SendLine(line);
                     BeginInvoke(new Action<string>(rtbSend.AppendText), line + "\n");
                 }
             }
@@ -111,16 +111,16 @@ namespace easyDnc5
         #region design
         protected override void Dispose(bool disposing)
         {
-            if (disposing && cs != null)
+            if (disposing && components != null)
             {
-                cs.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
-            cs = new Container();
+            components = new Container();
             lblTitle = new Label();
             rtbSend = new RichTextBox();
             SuspendLayout();
