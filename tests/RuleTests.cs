@@ -119,7 +119,7 @@ public class RuleTests
 			};
 			arrive(Bytes(new string('x', 201)));
 			Assert.Equal(19200, port.BaudRate);
-			Assert.Equal("19200", UI.Get<Label>(scan, "lblParity").Text);
+			Assert.Equal("19200", UI.Get<Label>(scan, "lblBaudRate").Text);
 			arrive(Bytes(new string('G', 51)));
 			arrive(Enumerable.Repeat((byte)0xC7, 21).ToArray());
 			Assert.Equal(7, port.DataBits);

@@ -7,39 +7,39 @@ namespace easyDnc5
 {
     public class ctlPortScan : UserControl
     {
-        SerialSettingsPanel cc;
+        SerialSettingsPanel settings;
         #region "Variables"
         bool baudRateDetected = false;
         bool dataBitsDetected = false;
         int sevenBitCount = 0;
-        int highHitCount = 0;
+        int plainRunCount = 0;
         bool lineEndingCharDetected = false;
-        char highest = '\0';
+        char lineEndingChar = '\0';
         int baudHitCount = 0;
         int lfCharCount = 0;
         int crCharCount = 0;
-        bool receiveCompleted = false;
-        int plusTimerCount = 0;
+        bool scanStarted = false;
+        int idleTickCount = 0;
         #endregion
         delegate void SerialDataHandler(SerialPort p);
-        SerialDataHandler postScanSetDelegate;
-        public ctlPortScan(SerialSettingsPanel ctl)
+        SerialDataHandler scanDelegate;
+        public ctlPortScan(SerialSettingsPanel settings)
         {
             InitializeComponent();
-            postScanSetDelegate = new SerialDataHandler(ScanReceivedData);
-            cc = ctl;
+            scanDelegate = new SerialDataHandler(ScanReceivedData);
+            this.settings = settings;
         }
-        private void ScanReceivedData(SerialPort e)
+        private void ScanReceivedData(SerialPort port)
         {
             #region " First Run "
             // The first read hides the buttons, shows the wait image and starts the idle timer.
-            // receiveCompleted makes this happen once.
-            if (!receiveCompleted)
+            // scanStarted makes this happen once.
+            if (!scanStarted)
             {
                 btnAccept.Visible = false;
                 btnCancel.Visible = false;
                 picKeep.Visible = true;
-                receiveCompleted = true;
+                scanStarted = true;
                 rtb.Clear();
                 tmrKeep.Enabled = true;
             }
@@ -48,11 +48,11 @@ namespace easyDnc5
 
             // BytesToRead may be zero. The array is then empty and nothing is appended. A failed
             // read leaves the array empty, and a short read cuts it to the bytes read.
-            byte[] bytes = new byte[e.BytesToRead];
+            byte[] bytes = new byte[port.BytesToRead];
             int count = 0;
             try
             {
-                count = e.Read(bytes, 0, bytes.Length);
+                count = port.Read(bytes, 0, bytes.Length);
             }
             catch { }
             Array.Resize(ref bytes, count);
@@ -98,35 +98,35 @@ namespace easyDnc5
                 }
                 if (baudHitCount < -200)
                 {
-                    // lblParity holds the speed under trial. The speeds cycle 9600, 19200, 38400,
-                    // 57600, 115200, 4800, then back to 9600. Text outside this list is left as it
-                    // is and parsed as it stands.
-                    switch (lblParity.Text)
+                    // lblBaudRate holds the speed under trial. The speeds cycle 9600, 19200,
+                    // 38400, 57600, 115200, 4800, then back to 9600. Text outside this list is left
+                    // as it is and parsed as it stands.
+                    switch (lblBaudRate.Text)
                     {
                         case "9600":
-                            lblParity.Text = "19200";
+                            lblBaudRate.Text = "19200";
                             break;
                         case "19200":
-                            lblParity.Text = "38400";
+                            lblBaudRate.Text = "38400";
                             break;
                         case "38400":
-                            lblParity.Text = "57600";
+                            lblBaudRate.Text = "57600";
                             break;
                         case "57600":
-                            lblParity.Text = "115200";
+                            lblBaudRate.Text = "115200";
                             break;
                         case "115200":
-                            lblParity.Text = "4800";
+                            lblBaudRate.Text = "4800";
                             break;
                         case "4800":
-                            lblParity.Text = "9600";
+                            lblBaudRate.Text = "9600";
                             break;
                     }
                     baudHitCount = 0;
-                    e.BaudRate = AppSettings.ParseIntDigits(lblParity.Text);
+                    port.BaudRate = AppSettings.ParseIntDigits(lblBaudRate.Text);
                     // Bytes already buffered at the old speed are dropped so they do not count
                     // against the new one.
-                    e.DiscardInBuffer();
+                    port.DiscardInBuffer();
                 }
             }
             else
@@ -143,23 +143,23 @@ namespace easyDnc5
                             // even parity. Otherwise, a run of more than 100 plain bytes keeps the
                             // current framing.
                             sevenBitCount += 1;
-                            highHitCount = 0;
+                            plainRunCount = 0;
                         }
                         else
                         {
-                            highHitCount += 1;
+                            plainRunCount += 1;
                         }
                     }
                     if (sevenBitCount > 20)
                     {
                         dataBitsDetected = true;
-                        e.DataBits = 7;
-                        e.Parity = Parity.Even;
+                        port.DataBits = 7;
+                        port.Parity = Parity.Even;
                         lblBaudDetect.Text = "DATA BITS DETECTED";
                     }
                     else
                     {
-                        if (highHitCount > 100)
+                        if (plainRunCount > 100)
                         {
                             dataBitsDetected = true;
                             lblBaudDetect.Text = "DATA BITS DETECTED";
@@ -183,37 +183,37 @@ namespace easyDnc5
                             }
                         }
                         // Both line-ending tests run on the same read. When both counts pass their
-                        // limits, the carriage-return branch runs last and its choice of highest
-                        // stands.
+                        // limits, the carriage-return branch runs last and its choice of
+                        // lineEndingChar stands.
                         if (lfCharCount > 5)
                         {
                             lineEndingCharDetected = true;
-                            highest = '\n';
+                            lineEndingChar = '\n';
                             lblLineEnding.Text += "\nDuplicated Line Feeds Detected\n";
                             if (crCharCount > 1)
                             {
-                                cc.ChangeGroupLineEndings("CRLF");
+                                settings.ChangeGroupLineEndings("CRLF");
                             }
                             else
                             {
-                                cc.ChangeGroupLineEndings("LF");
+                                settings.ChangeGroupLineEndings("LF");
                             }
-                            lblLineEnding.Text += "Setting Line Endings to " + cc.GroupList() + ".";
+                            lblLineEnding.Text += "Setting Line Endings to " + settings.GroupList() + ".";
                         }
                         if (crCharCount > 8)
                         {
                             lineEndingCharDetected = true;
-                            highest = '\r';
+                            lineEndingChar = '\r';
                             lblLineEnding.Text += "\nDuplicated Carriage Returns\n";
                             if (lfCharCount > 0)
                             {
-                                cc.ChangeGroupLineEndings("CRLF");
+                                settings.ChangeGroupLineEndings("CRLF");
                             }
                             else
                             {
-                                cc.ChangeGroupLineEndings("CR");
+                                settings.ChangeGroupLineEndings("CR");
                             }
-                            lblLineEnding.Text += "Setting Line Endings to " + cc.GroupList() + ".";
+                            lblLineEnding.Text += "Setting Line Endings to " + settings.GroupList() + ".";
                         }
                     } //'.LineEndingCharDetected
                 }  //.DataBitsDetected
@@ -225,7 +225,7 @@ namespace easyDnc5
                 // This character is removed from the display text only. The detection counts above
                 // are taken from the raw bytes.
                 data = data.Replace("ÿ", "");
-                if (highest == '\n')
+                if (lineEndingChar == '\n')
                 {
                     data = data.Replace('\r'.ToString(), string.Empty);
                 }
@@ -234,7 +234,7 @@ namespace easyDnc5
                     data = data.Replace('\n'.ToString(), string.Empty);
                 }
                 // The view scrolls only when this read holds the chosen line-ending character.
-                if (data.IndexOf(highest) > -1)
+                if (data.IndexOf(lineEndingChar) > -1)
                 {
                     scrollDown = true;
                 }
@@ -247,10 +247,10 @@ namespace easyDnc5
             }
             // Each read resets the idle count. The Accept and Cancel buttons come back only after
             // more than 3 ticks of 1000 ms, about 4 seconds, pass with no data.
-            plusTimerCount = 0;
+            idleTickCount = 0;
             return;
         }
-        public void DataReceived_Event(SerialPort s1)
+        public void DataReceived_Event(SerialPort port)
         {
             // Serial events arrive off the UI thread, so the work is marshalled with Invoke. Any
             // exception from the call, such as a disposed control, is dropped.
@@ -258,14 +258,14 @@ namespace easyDnc5
             {
                 try
                 {
-                    object[] s = { s1 };
-                    this.Invoke(this.postScanSetDelegate, s);
+                    object[] args = { port };
+                    this.Invoke(this.scanDelegate, args);
                 }
                 catch { }
             }
             else
             {
-                ScanReceivedData(s1);
+                ScanReceivedData(port);
             }
         }
         private void ctlPortScan_Load(Object sender, EventArgs e)
@@ -281,39 +281,39 @@ namespace easyDnc5
             // The first three characters of the port name are cut off before parsing. For example,
             // "COM12" gives "12". A name shorter than three characters throws here.
             s = s.Substring(3);
-            cc.WhatPortIsTied(AppSettings.ParseIntDigits(s));
-            cc.WhatBaudRateIs(((HostForm)this.ParentForm).Port.BaudRate);
+            settings.WhatPortIsTied(AppSettings.ParseIntDigits(s));
+            settings.WhatBaudRateIs(((HostForm)this.ParentForm).Port.BaudRate);
             // Even parity is set only by the 7-bit detection, so it maps back to 7 data bits. Any
             // other parity is saved as 8 bits with no parity.
             if (((HostForm)this.ParentForm).Port.Parity == Parity.Even)
             {
-                cc.WhatDataBitsIs(7);
-                cc.WhatParityIs("Even");
+                settings.WhatDataBitsIs(7);
+                settings.WhatParityIs("Even");
             }
             else
             {
-                cc.WhatDataBitsIs(8);
-                cc.WhatParityIs("None");
+                settings.WhatDataBitsIs(8);
+                settings.WhatParityIs("None");
             }
-            cc.WhatStopBitsIs(Convert.ToInt32(2));
+            settings.WhatStopBitsIs(2);
             // LF is saved only when line feeds were chosen. A carriage-return result, or none at
             // all, is saved as CR.
-            if (highest == '\n')
+            if (lineEndingChar == '\n')
             {
-                cc.WhatLineEndingIs("LF");
+                settings.WhatLineEndingIs("LF");
             }
             else
             {
-                cc.WhatLineEndingIs("CR");
+                settings.WhatLineEndingIs("CR");
             }
-            cc.Version = 1;
+            settings.Version = 1;
             ((HostForm)this.ParentForm).ReopenPort();
         }
 
         private void tmrKeep_Tick(object sender, EventArgs e)
         {
-            plusTimerCount += 1;
-            if (plusTimerCount > 3)
+            idleTickCount += 1;
+            if (idleTickCount > 3)
             {
                 tmrKeep.Enabled = false;
                 picKeep.Visible = false;
@@ -343,7 +343,7 @@ namespace easyDnc5
         private Label lblTitle;
         private Label lblLineEnding;
         private Label lblBaudDetect;
-        private Label lblParity;
+        private Label lblBaudRate;
         private Button btnAccept;
         private Timer tmrKeep;
         private PictureBox picKeep;
@@ -372,7 +372,7 @@ namespace easyDnc5
             btnCancel = new Button();
             lblLineEnding = new Label();
             lblBaudDetect = new Label();
-            lblParity = new Label();
+            lblBaudRate = new Label();
             lblTitle = new Label();
             pnlLeft.SuspendLayout();
             ((ISupportInitialize)picLogo).BeginInit();
@@ -406,7 +406,7 @@ namespace easyDnc5
             pnlLeft.Controls.Add(btnCancel);
             pnlLeft.Controls.Add(lblLineEnding);
             pnlLeft.Controls.Add(lblBaudDetect);
-            pnlLeft.Controls.Add(lblParity);
+            pnlLeft.Controls.Add(lblBaudRate);
             pnlLeft.Controls.Add(lblTitle);
             pnlLeft.Location = new Point(3, 0);
             pnlLeft.Name = "pnlLeft";
@@ -470,13 +470,13 @@ namespace easyDnc5
             lblBaudDetect.Size = new Size(80, 13);
             lblBaudDetect.TabIndex = 30;
             //
-            // lblParity
+            // lblBaudRate
             //
-            lblParity.Location = new Point(7, 133);
-            lblParity.Name = "lblParity";
-            lblParity.Size = new Size(80, 13);
-            lblParity.TabIndex = 29;
-            lblParity.Text = "9600";
+            lblBaudRate.Location = new Point(7, 133);
+            lblBaudRate.Name = "lblBaudRate";
+            lblBaudRate.Size = new Size(80, 13);
+            lblBaudRate.TabIndex = 29;
+            lblBaudRate.Text = "9600";
             //
             // lblTitle
             //
