@@ -97,8 +97,7 @@ public static class AppSettings
 		{
 			sum = sum % 256;
 		}
-		byte checksum = (byte)sum;
-		return checksum;
+		return (byte)sum;
 	}
 
 	/// <summary>
@@ -630,10 +629,8 @@ public static class AppSettings
 	{
 		System.DateTime start = System.DateTime.Now;
 		System.TimeSpan elapsed;
-		int loops = 0;
 		while (true)
 		{
-			loops += 1;
 			elapsed = System.DateTime.Now - start;
 			System.Windows.Forms.Application.DoEvents();
 			if ((elapsed.TotalMilliseconds > milliseconds))
@@ -654,7 +651,6 @@ public static class AppSettings
 		bool loaded = false;
 		int separator = 0;
 		RichTextBox reader = new RichTextBox();
-		string line;
 		try
 		{
 			reader.LoadFile(DataFilePath, RichTextBoxStreamType.PlainText);
@@ -677,9 +673,8 @@ public static class AppSettings
 		if (loaded)
 		{
 			Products.Clear();
-			foreach (string entry in reader.Lines)
+			foreach (string line in reader.Lines)
 			{
-				line = entry;
 				// Lines of four characters or fewer are ignored. A line starting with the
 				// three-character header begins a new profile, and the lines after it fill that
 				// profile.
@@ -960,11 +955,9 @@ public static class AppSettings
 		string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + StringTable.qs(-1832548287);
 		try
 		{
-			string line = string.Empty;
 			string[] lines = File.ReadAllLines(path);
-			foreach (string entry in lines)
+			foreach (string line in lines)
 			{
-				line = entry;
 				// Each key is exactly 11 characters and the value starts at index 11. Any
 				// exception ends loading, keeping the values read so far.
 				if ((line.Substring(0, 11) == StringTable.qs(-1832548254) && line.Length > 11))
@@ -1228,8 +1221,7 @@ public static class AppSettings
 			}
 			parentKey.Close();
 		}
-		string path = result;
-		return path;
+		return result;
 	}
 
 	public static void OpenTarget(string target)
@@ -1246,7 +1238,7 @@ public static class AppSettings
 		frmAbout about = new frmAbout();
 		about.MsgText = message;
 		about.Caption = caption;
-		about.MdiParent = (System.Windows.Forms.Form)ParentForm;
+		about.MdiParent = ParentForm;
 		about.Show();
 	}
 
