@@ -16,10 +16,10 @@ public sealed partial class HostForm : Form
 	/// raw message with integer parameters.
 	/// </summary>
 	[DllImport("user32.dll", EntryPoint = "SetParent")]
-	private static extern IntPtr SetParent(IntPtr p0, IntPtr p1);
+	private static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
 
 	[DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
-	private static extern IntPtr SendMessage(IntPtr p0, int p1, int p2, int p3);
+	private static extern IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
 
 	public HostForm(SerialSettingsPanel settings)
 	{

@@ -32,7 +32,7 @@ public sealed partial class SerialMonitorPanel : UserControl
 	/// Callback type taking the panel itself, for marshalling updates back onto the UI thread via
 	/// Invoke.
 	/// </summary>
-	public delegate void UpdateCallback(SerialMonitorPanel p0);
+	public delegate void UpdateCallback(SerialMonitorPanel panel);
 
 	private Button button1;
 

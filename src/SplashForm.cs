@@ -56,7 +56,7 @@ public sealed class SplashForm : Form
 		 base.FormBorderStyle = FormBorderStyle.FixedSingle;
 		 base.MaximizeBox = false;
 		 base.MinimizeBox = false;
-		base.Name = "MeinForm4";
+		base.Name = "SplashForm";
 		base.TopMost = true;
 		base.Load += new EventHandler(this.SplashForm_Load);
 		((System.ComponentModel.ISupportInitialize)this.pictureBoxFrame).EndInit();

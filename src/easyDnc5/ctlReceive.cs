@@ -12,7 +12,7 @@ namespace easyDnc5
         #region variables
         #region declaired
         private SerialSettingsPanel settings = null;
-        private char chrAckLF = (char)10, chrAckCR = (char)13;
+        private char chrLineBreak = (char)10, chrDropped = (char)13;
         private bool boDragging = false;
         private int iDragOffset = 0;
         private SerialPort sReceivePort = null;
@@ -92,8 +92,8 @@ namespace easyDnc5
             // line break and LF (10) is the one removed in processRxData.
             if (settings.GetReceiveLineEnding() == StringTable.qs(-1832537803) || settings.IsVerbose)
             {
-                chrAckLF = (char)13;
-                chrAckCR = (char)10;
+                chrLineBreak = (char)13;
+                chrDropped = (char)10;
             }
             lblInfo.Text += StringTable.qs(-1832536128) + settings.GetMachineName() + StringTable.qs(-1832537091);
             if (settings.GetPortNumber() == 0)
@@ -659,7 +659,7 @@ namespace easyDnc5
             if (!tmrTimer.Enabled)
             {
                 pnlHint.Visible = false;
-                strTxt = strTxt.Replace(chrAckLF.ToString(), "\r\n");
+                strTxt = strTxt.Replace(chrLineBreak.ToString(), "\r\n");
 
                 tmrTimer.Enabled = true;
                 lblwait.Text = StringTable.qs(-1832534638);
@@ -668,13 +668,13 @@ namespace easyDnc5
             // The CR-role character and the bytes 0x11-0x14 are first mapped to '\0' and then
             // removed together. The LF-role character then becomes "\r\n", so each line ends
             // exactly once with CRLF.
-            strTxt = strTxt.Replace(chrAckCR, '\0');
+            strTxt = strTxt.Replace(chrDropped, '\0');
             strTxt = strTxt.Replace('\x11', '\0');
             strTxt = strTxt.Replace('\x12', '\0');
             strTxt = strTxt.Replace('\x13', '\0');
             strTxt = strTxt.Replace('\x14', '\0');
             strTxt = strTxt.Replace('\0'.ToString(), string.Empty);
-            strTxt = strTxt.Replace(chrAckLF.ToString(), "\r\n");
+            strTxt = strTxt.Replace(chrLineBreak.ToString(), "\r\n");
             rtbEdit.AppendText(strTxt);
         }
 
