@@ -72,7 +72,7 @@ public static class AppSettings
 	public static string DataFilePath = Application.StartupPath + StringTable.qs(-1832549872);
 	public static List<SerialSettingsPanel> Products = new List<SerialSettingsPanel>();
 	public static int ThemeIndex = 9;
-	public static int ThemeLevel = 9;
+	public static int EditorFontSize = 9;
 	public static int ThemeDensity = 9;
 
 	public static Version GetAppVersion()
@@ -871,7 +871,7 @@ public static class AppSettings
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546479)))
 						{
-							Products[productIndex].Locale = line.Substring(separator + 1);
+							Products[productIndex].RequestMarker = line.Substring(separator + 1);
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546462)))
 						{
@@ -879,7 +879,7 @@ public static class AppSettings
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546446)))
 						{
-							Products[productIndex].Channel = ParseIntDigits(line.Substring(separator + 1));
+							Products[productIndex].IdleSeconds = ParseIntDigits(line.Substring(separator + 1));
 						}
 						else if ((line.Substring(0, separator + 1) == StringTable.qs(-1832546401)))
 						{
@@ -966,7 +966,7 @@ public static class AppSettings
 				}
 				else if ((line.Substring(0, 11) == StringTable.qs(-1832548240) && line.Length > 11))
 				{
-					ThemeLevel = ParseIntDigits(line.Substring(11));
+					EditorFontSize = ParseIntDigits(line.Substring(11));
 				}
 				else if ((line.Substring(0, 11) == StringTable.qs(-1832548194) && line.Length > 11))
 				{
@@ -983,7 +983,7 @@ public static class AppSettings
 	{
 		string content = string.Empty;
 		content = content + (StringTable.qs(-1832548254) + ThemeIndex + StringTable.qs(-1832536128));
-		content = content + (StringTable.qs(-1832548240) + ThemeLevel + StringTable.qs(-1832536128));
+		content = content + (StringTable.qs(-1832548240) + EditorFontSize + StringTable.qs(-1832536128));
 		content = content + (StringTable.qs(-1832548194) + ThemeDensity + StringTable.qs(-1832536128));
 		string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + StringTable.qs(-1832548287);
 		// If the first write fails, the folder is created and the write retried once. A second
@@ -1080,9 +1080,9 @@ public static class AppSettings
 			}
 			writer.SelectedText = StringTable.qs(-1832546507) + Products[index].GetReceiveLineEnding() + StringTable.qs(-1832536128);
 			writer.SelectedText = StringTable.qs(-1832546494) + Products[index].Timeout + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546479) + Products[index].Locale + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546479) + Products[index].RequestMarker + StringTable.qs(-1832536128);
 			writer.SelectedText = StringTable.qs(-1832546462) + Products[index].Theme + StringTable.qs(-1832536128);
-			writer.SelectedText = StringTable.qs(-1832546446) + Products[index].Channel + StringTable.qs(-1832536128);
+			writer.SelectedText = StringTable.qs(-1832546446) + Products[index].IdleSeconds + StringTable.qs(-1832536128);
 			writer.SelectedText = StringTable.qs(-1832546401) + Products[index].Format + StringTable.qs(-1832536128);
 			writer.SelectedText = StringTable.qs(-1832546388) + Products[index].Notes + StringTable.qs(-1832536128);
 			writer.SelectedText = StringTable.qs(-1832546377) + Products[index].Prefix + StringTable.qs(-1832536128);

@@ -251,11 +251,11 @@ public sealed partial class SerialSettingsPanel : UserControl
 
 	public string Region = " ";
 
-	public int Channel = 3;
+	public int IdleSeconds = 3;
 
 	public int Timeout = 10;
 
-	public string Locale = "Нет";
+	public string RequestMarker = "Нет";
 
 	public string Theme = string.Empty;
 

@@ -72,7 +72,7 @@ public class JobTests
 		using (Line line = new Line())
 		{
 			SerialSettingsPanel panel = new SerialSettingsPanel();
-			panel.Channel = 1;
+			panel.IdleSeconds = 1;
 			MainForm main;
 			HostForm host = UI.Open(panel, false, out main);
 			Assert.True(panel.IsBusy);
@@ -135,8 +135,8 @@ public class JobTests
 		{
 			SerialSettingsPanel panel = new SerialSettingsPanel();
 			panel.AutoConnect = true;
-			panel.Locale = "REQ";
-			panel.Channel = 1;
+			panel.RequestMarker = "REQ";
+			panel.IdleSeconds = 1;
 			panel.SetSendFolder(Directory.CreateDirectory(Path.Combine(line.Dir, "send")).FullName);
 			panel.SetReceiveFolder(Directory.CreateDirectory(Path.Combine(line.Dir, "receive")).FullName);
 			File.WriteAllText(Path.Combine(panel.GetSendFolder(), "1234.NC"), Program1);
@@ -214,11 +214,11 @@ public class JobTests
 		ctlReceive receive = new ctlReceive(null, null, new SerialSettingsPanel(), false);
 		UI.Get<TrackBar>(receive, "trkSize").Value = 14;
 		UI.Click(receive, "btnSizeApply_Click");
-		Assert.Equal(14, AppSettings.ThemeLevel);
+		Assert.Equal(14, AppSettings.EditorFontSize);
 		Assert.Contains(StringTable.qs(-1832548240) + "14", File.ReadAllText(path));
 		File.WriteAllLines(path, new[] { StringTable.qs(-1832548254) + "4", StringTable.qs(-1832548240) + "16", StringTable.qs(-1832548194) + "2" });
 		AppSettings.LoadLayoutSettings();
-		Assert.Equal(new[] { 4, 16, 2 }, new[] { AppSettings.ThemeIndex, AppSettings.ThemeLevel, AppSettings.ThemeDensity });
+		Assert.Equal(new[] { 4, 16, 2 }, new[] { AppSettings.ThemeIndex, AppSettings.EditorFontSize, AppSettings.ThemeDensity });
 		Assert.Equal(16f, UI.Get<RichTextBox>(new ctlReceive(null, null, new SerialSettingsPanel(), false), "rtbEdit").Font.Size);
 	}
 

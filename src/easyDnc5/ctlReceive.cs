@@ -67,7 +67,7 @@ namespace easyDnc5
         public ctlReceive(SerialPort sPort, PacketSender packetSender, SerialSettingsPanel settings, bool boRemote)
         {
             InitializeComponent();
-            rtbEdit.Font = new Font(rtbEdit.Font.Name, AppSettings.ThemeLevel);
+            rtbEdit.Font = new Font(rtbEdit.Font.Name, AppSettings.EditorFontSize);
             this.packetSender = packetSender;
             this.sReceivePort = sPort;
             this.settings = settings;
@@ -209,10 +209,10 @@ namespace easyDnc5
             */
             string sProgramNumber = string.Empty;
             // Counts idle seconds (Interval is 1000 ms). processRxData resets it to 0, so the
-            // transfer is treated as finished after Channel + 1 seconds without data. With Channel
-            // = 2 that is 3 quiet ticks.
+            // transfer is treated as finished after IdleSeconds + 1 seconds without data. With
+            // IdleSeconds = 2 that is 3 quiet ticks.
             iCTimeOut++;
-            if (iCTimeOut >= settings.Channel + 1)
+            if (iCTimeOut >= settings.IdleSeconds + 1)
             {
                 tmrTimer.Enabled = false;
                 if (!boRemote)
@@ -224,19 +224,19 @@ namespace easyDnc5
                 {
                     string pattern = StringTable.qs(-1832534952);
                     bool boInside = false;
-                    // Remote mode: the program request is searched after the Locale marker. If the
+                    // Remote mode: the program request is searched after the RequestMarker. If the
                     // marker is missing, the received text is saved to a file named after the
                     // extracted program number instead.
-                    int iLocale = rtbEdit.Text.IndexOf(settings.Locale);
+                    int iMarker = rtbEdit.Text.IndexOf(settings.RequestMarker);
                     int iPos = 0;
-                    if (iLocale > -1)
+                    if (iMarker > -1)
                     {
                         bool boFound = false;
                         boInside = true;
                         // First pass: characters inside parentheses after the marker are
                         // collected. A closing parenthesis or a line end ends the value, and it is
                         // used once it has more than one non-blank character.
-                        for (iPos = iLocale + settings.Locale.Length; iPos < rtbEdit.Text.Length; iPos++)
+                        for (iPos = iMarker + settings.RequestMarker.Length; iPos < rtbEdit.Text.Length; iPos++)
                         {
                             char chr = rtbEdit.Text[iPos];
                             if (chr == '(')
@@ -277,7 +277,7 @@ namespace easyDnc5
                         {
                             bool boLineEnd = false;
                             bool boStarted = false;
-                            for (iPos = iLocale + settings.Locale.Length + 1; iPos < rtbEdit.Text.Length; iPos++)
+                            for (iPos = iMarker + settings.RequestMarker.Length + 1; iPos < rtbEdit.Text.Length; iPos++)
                             {
                                 char chr = rtbEdit.Text[iPos];
                                 if (!boStarted && chr == 'P')
@@ -795,9 +795,9 @@ namespace easyDnc5
         private void btnSizeApply_Click(object sender, EventArgs e)
         {
             // The preview box's font becomes the editor font and its size is stored as the saved
-            // theme size that the constructor uses.
+            // editor font size that the constructor uses.
             rtbEdit.Font = txtSizePreview.Font;
-            AppSettings.ThemeLevel = (int)rtbEdit.Font.Size;
+            AppSettings.EditorFontSize = (int)rtbEdit.Font.Size;
             AppSettings.SaveLayoutSettings();
             pnlSize.Visible = false;
         }
