@@ -26,8 +26,8 @@ public sealed partial class HostForm : Form
 		this.InitializeComponent();
 		this.settings = settings;
 		// When the legacy store is off, the window is made borderless and placed at the screen
-		// origin with its size taken from AppSettings, so WindowX and WindowY must already be
-		// loaded before this form is built.
+		// origin with its size taken from AppSettings, so WindowWidth and WindowHeight must
+		// already be loaded before this form is built.
 		if (!AppSettings.UseLegacyStore)
 		{
 			 base.StartPosition = FormStartPosition.Manual;
@@ -39,8 +39,8 @@ public sealed partial class HostForm : Form
 			this.Top = 0;
 			// Height and Width are set after the border is removed so the size applies to the
 			// borderless frame.
-			this.Height = AppSettings.WindowY;
-			this.Width = AppSettings.WindowX;
+			this.Height = AppSettings.WindowHeight;
+			this.Width = AppSettings.WindowWidth;
 		}
 		// Delegates are created once here so they can be passed to Invoke from non-UI threads
 		// without allocating each time.

@@ -141,8 +141,8 @@ public sealed partial class MainForm : Form
 		{
 			if (control is MdiClient)
 			{
-				AppSettings.WindowX = control.ClientSize.Width;
-				AppSettings.WindowY = control.ClientSize.Height;
+				AppSettings.WindowWidth = control.ClientSize.Width;
+				AppSettings.WindowHeight = control.ClientSize.Height;
 			}
 		}
 	}

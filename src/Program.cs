@@ -56,8 +56,8 @@ public static class AppSettings
 	public static bool UseLegacyStore = false;
 	public static string DataFileName = StringTable.qs(-1832549925);
 	public static string ProductName = StringTable.qs(-1832549909);
-	public static int WindowX = 200;
-	public static int WindowY = 200;
+	public static int WindowWidth = 200;
+	public static int WindowHeight = 200;
 	public static bool ShowSplash = true;
 	public static int PreviewWidth = 700;
 	public static int PreviewHeight = 450;

@@ -149,8 +149,8 @@ public class RuleTests
 	{
 		using (Line line = new Line())
 		{
-			AppSettings.WindowX = 800;
-			AppSettings.WindowY = 500;
+			AppSettings.WindowWidth = 800;
+			AppSettings.WindowHeight = 500;
 			SerialSettingsPanel panel = new SerialSettingsPanel();
 			HostForm host = new HostForm(panel);
 			host.Show();

@@ -238,8 +238,8 @@ namespace easyDnc5
                 this.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
                 this.Left = 0;
                 this.Top = 0;
-                this.Height = AppSettings.WindowY;
-                this.Width = AppSettings.WindowX;
+                this.Height = AppSettings.WindowHeight;
+                this.Width = AppSettings.WindowWidth;
                 pnlMain.Left = this.Width / 2 - pnlMain.Width / 2;
                 pnlMain.Top = this.Height / 2 - pnlMain.Height / 2;
             }
